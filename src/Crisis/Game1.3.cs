@@ -6,7 +6,6 @@ using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Content;
 using DPSF;
-using DPSF.ParticleSystems;
 
 namespace Crisis
 {
@@ -111,7 +110,7 @@ namespace Crisis
                     {
                         // Each ship type has its own shot sound; a ship type not listed here plays
                         // nothing.
-                        if (Player1Ship == Game1.PlayerShips.MainShip)
+                        if (Player1Ship == Game1.PlayerShips.HailShip)
                         {
                             playershoot1.Play();
                         }
@@ -127,7 +126,7 @@ namespace Crisis
 
                     if (player2.shoottimer.HasCounterHit() == true && player2.CanShoot == true)
                     {
-                        if (Player2Ship == Game1.PlayerShips.MainShip)
+                        if (Player2Ship == Game1.PlayerShips.HailShip)
                         {
                             playershoot1.Play();
                         }
@@ -708,7 +707,7 @@ namespace Crisis
                                     // target. The bullet is not disabled here, so without this
                                     // test it would damage the same target on every frame it
                                     // overlaps.
-                                    if (AllPlayer1PiercingBullets[j].isLastObject(AllPlayer2Shields[i]) == false)
+                                    if (((PiercingBullet)AllPlayer1PiercingBullets[j]).isLastObject(AllPlayer2Shields[i]) == false)
                                     {
                                         AllPlayer2Shields[i].dmgHP(AllPlayer1PiercingBullets[j].getDmg());
                                         if (AllPlayer2Shields[i].IsAlive() == false)
@@ -725,7 +724,7 @@ namespace Crisis
 
                                 if (testsphere.Intersects(AllPlayer2Shields[i].getHitBox()))
                                 {
-                                    if (AllPlayer1PiercingBullets[j].isLastObject(AllPlayer2Shields[i]) == false)
+                                    if (((PiercingBullet)AllPlayer1PiercingBullets[j]).isLastObject(AllPlayer2Shields[i]) == false)
                                     {
                                         AllPlayer2Shields[i].dmgHP(AllPlayer1PiercingBullets[j].getDmg());
                                         if (AllPlayer2Shields[i].IsAlive() == false)
@@ -750,7 +749,7 @@ namespace Crisis
                                 testbox = (BoundingBox)AllPlayer1PiercingBullets[j].getHitBox();
                                 if (testbox.Intersects(AllPlayer2NPCShips[i].getHitSphere()))
                                 {
-                                    if (AllPlayer1PiercingBullets[j].isLastObject(AllPlayer2NPCShips[i]) == false)
+                                    if (((PiercingBullet)AllPlayer1PiercingBullets[j]).isLastObject(AllPlayer2NPCShips[i]) == false)
                                     {
                                         AllPlayer2NPCShips[i].dmgHP(AllPlayer1PiercingBullets[j].getDmg());
                                         if (AllPlayer2NPCShips[i].IsAlive() == false)
@@ -766,7 +765,7 @@ namespace Crisis
 
                                 if (testsphere.Intersects(AllPlayer2NPCShips[i].getHitSphere()))
                                 {
-                                    if (AllPlayer1PiercingBullets[j].isLastObject(AllPlayer2NPCShips[i]) == false)
+                                    if (((PiercingBullet)AllPlayer1PiercingBullets[j]).isLastObject(AllPlayer2NPCShips[i]) == false)
                                     {
                                         AllPlayer2NPCShips[i].dmgHP(AllPlayer1PiercingBullets[j].getDmg());
                                         if (AllPlayer2NPCShips[i].IsAlive() == false)
@@ -787,7 +786,7 @@ namespace Crisis
                                 testbox = (BoundingBox)AllPlayer1PiercingBullets[j].getHitBox();
                                 if (testbox.Intersects(AllMobs[i].getHitSphere()))
                                 {
-                                    if (AllPlayer1PiercingBullets[j].isLastObject(AllMobs[i]) == false)
+                                    if (((PiercingBullet)AllPlayer1PiercingBullets[j]).isLastObject(AllMobs[i]) == false)
                                     {
                                         AllMobs[i].dmgHP(AllPlayer1PiercingBullets[j].getDmg());
                                         if (AllMobs[i].IsAlive() == false)
@@ -804,7 +803,7 @@ namespace Crisis
 
                                 if (testsphere.Intersects(AllMobs[i].getHitSphere()))
                                 {
-                                    if (AllPlayer1PiercingBullets[j].isLastObject(AllMobs[i]) == false)
+                                    if (((PiercingBullet)AllPlayer1PiercingBullets[j]).isLastObject(AllMobs[i]) == false)
                                     {
                                         AllMobs[i].dmgHP(AllPlayer1PiercingBullets[j].getDmg());
                                         if (AllMobs[i].IsAlive() == false)
@@ -1291,7 +1290,7 @@ namespace Crisis
                                 testbox = (BoundingBox)AllPlayer2PiercingBullets[j].getHitBox();
                                 if (testbox.Intersects(AllPlayer1Shields[i].getHitBox()))
                                 {
-                                    if (AllPlayer2PiercingBullets[j].isLastObject(AllPlayer1Shields[i]) == true)
+                                    if (((PiercingBullet)AllPlayer2PiercingBullets[j]).isLastObject(AllPlayer1Shields[i]) == true)
                                     {
                                         AllPlayer1Shields[i].dmgHP(AllPlayer2PiercingBullets[j].getDmg());
                                         if (AllPlayer1Shields[i].IsAlive() == false)
@@ -1306,7 +1305,7 @@ namespace Crisis
 
                                 if (testsphere.Intersects(AllPlayer1Shields[i].getHitBox()))
                                 {
-                                    if (AllPlayer2PiercingBullets[j].isLastObject(AllPlayer1Shields[i]) == true)
+                                    if (((PiercingBullet)AllPlayer2PiercingBullets[j]).isLastObject(AllPlayer1Shields[i]) == true)
                                     {
                                         AllPlayer1Shields[i].dmgHP(AllPlayer2PiercingBullets[j].getDmg());
                                         if (AllPlayer1Shields[i].IsAlive() == false)
@@ -1329,7 +1328,7 @@ namespace Crisis
                                 testbox = (BoundingBox)AllPlayer2PiercingBullets[j].getHitBox();
                                 if (testbox.Intersects(AllPlayer1NPCShips[i].getHitSphere()))
                                 {
-                                    if (AllPlayer2PiercingBullets[j].isLastObject(AllPlayer1NPCShips[i]) == true)
+                                    if (((PiercingBullet)AllPlayer2PiercingBullets[j]).isLastObject(AllPlayer1NPCShips[i]) == true)
                                     {
                                         AllPlayer1NPCShips[i].dmgHP(AllPlayer2PiercingBullets[j].getDmg());
                                         if (AllPlayer1NPCShips[i].IsAlive() == false)
@@ -1345,7 +1344,7 @@ namespace Crisis
 
                                 if (testsphere.Intersects(AllPlayer1NPCShips[i].getHitSphere()))
                                 {
-                                    if (AllPlayer2PiercingBullets[j].isLastObject(AllPlayer1NPCShips[i]) == true)
+                                    if (((PiercingBullet)AllPlayer2PiercingBullets[j]).isLastObject(AllPlayer1NPCShips[i]) == true)
                                     {
                                         AllPlayer1NPCShips[i].dmgHP(AllPlayer2PiercingBullets[j].getDmg());
                                         if (AllPlayer1NPCShips[i].IsAlive() == false)
@@ -1365,7 +1364,7 @@ namespace Crisis
                                 testbox = (BoundingBox)AllPlayer2PiercingBullets[j].getHitBox();
                                 if (testbox.Intersects(AllMobs[i].getHitSphere()))
                                 {
-                                    if (AllPlayer2PiercingBullets[j].isLastObject(AllMobs[i]) == true)
+                                    if (((PiercingBullet)AllPlayer2PiercingBullets[j]).isLastObject(AllMobs[i]) == true)
                                     {
                                         AllMobs[i].dmgHP(AllPlayer2PiercingBullets[j].getDmg());
                                         if (AllMobs[i].IsAlive() == false)
@@ -1380,7 +1379,7 @@ namespace Crisis
 
                                 if (testsphere.Intersects(AllMobs[i].getHitSphere()))
                                 {
-                                    if (AllPlayer2PiercingBullets[j].isLastObject(AllMobs[i]) == true)
+                                    if (((PiercingBullet)AllPlayer2PiercingBullets[j]).isLastObject(AllMobs[i]) == true)
                                     {
                                         AllMobs[i].dmgHP(AllPlayer2PiercingBullets[j].getDmg());
                                         if (AllMobs[i].IsAlive() == false)

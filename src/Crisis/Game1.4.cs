@@ -4,7 +4,7 @@ using System;
 
 namespace Crisis
 {
-    internal class Game1 : GameScreen
+    internal partial class Game1 : GameScreen
     {
         
 

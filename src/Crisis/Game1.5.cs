@@ -3,21 +3,10 @@ using System.IO;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Content;
-using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Input.Touch;
 using DPSF;
-using DPSF.ParticleSystems;
-using AlreVoEngine.Camera;
-using AlreVoEngine.Model;
-using AlreVoEngine.Light;
-using AlreVoEngine.Message;
-using AlreVoEngine.Particle;
-using AlreVoEngine.Physics;
-using AlreVoEngine.Materials;
-using AlreVoEngine.Sounds;
-using AlreVoEngine.Other;
 
 #endregion
 

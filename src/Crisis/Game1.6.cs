@@ -7,7 +7,6 @@ using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Content;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Input;
-using Microsoft.Xna.Framework.GamerServices;
 using Crisis;
 
 #endregion
@@ -35,6 +34,10 @@ namespace Crisis
             None
         }
 
+        /// <summary>
+        /// The constructor casts plain ints to this enum, so member order fixes the mapping: 0 is
+        /// Equipment1, 1 is Equipment2, 2 is Equipment3, so member order must stay stable.
+        /// </summary>
         enum PlayerEquipment
         {
             Equipment1,
@@ -42,6 +45,10 @@ namespace Crisis
             Equipment3,
         }
 
+        /// <summary>
+        /// Same int-to-enum mapping as PlayerEquipment: 0 is HailShip, 1 is ShockWaveShip, 2 is
+        /// DoubleHelixShip. Reordering or inserting members changes which ship a caller's number selects.
+        /// </summary>
         enum PlayerShips
         {
             HailShip,

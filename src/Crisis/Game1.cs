@@ -27,36 +27,6 @@ namespace Crisis {
 
 		#region 0.1 player selected
 		/// <summary>
-		/// The constructor casts plain ints to this enum, so member order fixes the mapping: 0 is
-		/// Ship1, 1 is Ship2, 2 is Ship3. Reordering or inserting members changes which ship a
-		/// caller's number selects.
-		/// </summary>
-		public enum PlayerShips {
-			Ship1,
-			Ship2,
-			Ship3
-		}
-		/// <summary>
-		/// Same int-to-enum mapping as PlayerShips: 0 is Equip1, 1 is Equip2, 2 is Equip3, so
-		/// member order must stay stable.
-		/// </summary>
-		public enum PlayerEquipment {
-			Equip1,
-			Equip2,
-			Equip3
-		}
-		public enum ShopItemList {
-			FrontTower,
-			BackTower,
-			CircleDrone,
-			TriangleDrone,
-			SideDrone,
-			LineDrone,
-			FrontDrone,
-			RearPod,
-			ArmandaPod
-		}
-		/// <summary>
 		/// The constructor gives each ShopItemList member exactly one price. A member added without
 		/// a price has no key here, and reading it with the indexer throws KeyNotFoundException.
 		/// </summary>

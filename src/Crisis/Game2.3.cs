@@ -117,7 +117,7 @@ namespace Crisis
                     // if Player 1 ship, shoot... and correct main weapon.
                     if (player1.shoottimer.HasCounterHit() == true && player2.CanShoot == true)
                     {
-                        if (Player1Ship == PlayerShips.PlayerShip1)
+                        if (Player1Ship == PlayerShips.HailShip)
                             playershoot1.Play();
                         else if (Player1Ship == PlayerShips.ShockWaveShip)
                             playershoot2.Play();
@@ -128,7 +128,7 @@ namespace Crisis
                     // if Player 2 ship, shoot... and correct main weapon.
                     if (player2.shoottimer.HasCounterHit() == true && player2.CanShoot == true)
                     {
-                        if (Player2Ship == PlayerShips.PlayerShip1)
+                        if (Player2Ship == PlayerShips.HailShip)
                             playershoot1.Play();
                         else if (Player2Ship == PlayerShips.ShockWaveShip)
                             playershoot2.Play();

@@ -12,6 +12,10 @@ namespace Crisis
     /// </summary>
     partial class Game2 : GameScreen
     {
+        /// <summary>
+        /// Items the shop can sell. The order is used as the enum's int value, so inserting a
+        /// member shifts the values of the members after it.
+        /// </summary>
         private enum ShopItemList
         {
             FrontTower,
@@ -227,12 +231,19 @@ namespace Crisis
         //                                                Variables
         //--------------------------------------------------------------------------------------------------------------------------------------------------
         public static bool bossMob = false;
+        /// <summary>
+        /// Ship choices; the constructor casts the menu's int to this, so HailShip = 0,
+        /// ShockWaveShip = 1, DoubleHelixShip = 2.
+        /// </summary>
         private enum PlayerShips
         {
             HailShip,
             ShockWaveShip,
             DoubleHelixShip
         }
+        /// <summary>
+        /// Weapon choices, cast from the menu's int: Equipment1 = 0, Equipment2 = 1, Equipment3 = 2.
+        /// </summary>
         private enum PlayerEquipment
         {
             Equipment1,

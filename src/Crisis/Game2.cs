@@ -3,11 +3,8 @@ using System.Collections.Generic;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Content;
-using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
-using Microsoft.Xna.Framework.Net;
-using Microsoft.Xna.Framework.Storage;
 using DPSF;
  
 namespace Crisis
@@ -255,22 +252,6 @@ namespace Crisis
         bool isP2UsingOffence = false;
 
         /// <summary>
-        /// Items the shop can sell. The order is used as the enum's int value, so inserting a
-        /// member shifts the values of the members after it.
-        /// </summary>
-        private enum ShopItemList
-        {
-            FrontTower,
-            BackTower,
-            CircleDrone,
-            TriangleDrone,
-            SideDrone,
-            LineDrone,
-            FrontDrone,
-            RearPod,
-            ArmandaPod
-        }
-        /// <summary>
         /// Price of each shop item in money; filled once in the constructor.
         /// </summary>
         Dictionary<ShopItemList, int> ShopItemPrice = new Dictionary<ShopItemList, int>();
@@ -286,27 +267,6 @@ namespace Crisis
         /// </summary>
         float Player1Money;
         float Player2Money;
-
-        /// <summary>
-        /// Ship choices; the constructor casts the menu's int to this, so Alpha = 0, Beta = 1,
-        /// Cardia = 2.
-        /// </summary>
-        private enum PlayerShips
-        {
-            Alpha,
-            Beta,
-            Cardia
-        }
-
-        /// <summary>
-        /// Weapon choices, cast from the menu's int: Laser = 0, Plasma = 1, Pulsar = 2.
-        /// </summary>
-        private enum PlayerEquipment
-        {
-            Laser,
-            Plasma,
-            Pulsar
-        }
 
         PlayerShips Player1Ship;
         PlayerShips Player2Ship;
@@ -412,7 +372,7 @@ namespace Crisis
 
         /// <summary>
         /// Builds the match screen from menu choices. The int arguments are cast straight to enums,
-        /// so each must be 0 to 2 (Alpha/Beta/Cardia for ships, Laser/Plasma/Pulsar for equipment);
+        /// so each must be 0 to 2 (HailShip/ShockWaveShip/DoubleHelixShip for ships, Equipment1/2/3 for equipment);
         /// an out-of-range int still casts and just matches no named value.
         /// </summary>
         public Game2(PlayerIndex player1controller, PlayerIndex player2controller, int inPlayer1Ship, int inPlayer1Equipment, int inPlayer2Ship, int inPlayer2Equipment)
