@@ -48,6 +48,9 @@ namespace Crisis
         //fonts
         SpriteFont font;
 
+        // One white pixel, stretched over the back buffer to fade it.
+        Texture2D blankTexture;
+
         //SoundEffects
         public Dictionary<string, SoundEffect> SoundEffects = new Dictionary<string, SoundEffect>();
 
@@ -103,6 +106,9 @@ namespace Crisis
 
             spriteBatch = new SpriteBatch(GraphicsDevice);
             font = content.Load<SpriteFont>("Base/MainFont");
+
+            blankTexture = new Texture2D(GraphicsDevice, 1, 1);
+            blankTexture.SetData(new[] { Color.White });
 
             // Screens look sounds up by these keys. Add throws on a duplicate key, so each name
             // must be unique.
@@ -262,7 +268,11 @@ namespace Crisis
 
         public void FadeBackBufferToBlack(float alpha)
         {
+            Viewport viewport = GraphicsDevice.Viewport;
 
+            spriteBatch.Begin();
+            spriteBatch.Draw(blankTexture, new Rectangle(0, 0, viewport.Width, viewport.Height), Color.Black * alpha);
+            spriteBatch.End();
         }
 
         public void PlaySound(string name)

@@ -3,7 +3,6 @@ using System;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Content;
-using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Media;
@@ -22,6 +21,33 @@ namespace DPSF
             : base(cGame)
         {
             //Do Nothing
+        }
+
+        //Red trail: sets up the system and emits through InitializeParticleProperties
+        public void AutoInitialize1(GraphicsDevice cGraphicsDevice, ContentManager cContentManager, SpriteBatch cSpriteBatch)
+        {
+            InitializeParticleSystem(cGraphicsDevice, cContentManager);
+            ParticleInitializationFunction = InitializeParticleProperties;
+            Emitter.ParticlesPerSecond = 100;
+        }
+
+        //Blue trail: the same as AutoInitialize1, but emits through InitializeParticleProperties2
+        public void AutoInitialize2(GraphicsDevice cGraphicsDevice, ContentManager cContentManager, SpriteBatch cSpriteBatch)
+        {
+            InitializeParticleSystem(cGraphicsDevice, cContentManager);
+            ParticleInitializationFunction = InitializeParticleProperties2;
+            Emitter.ParticlesPerSecond = 100;
+        }
+
+        //Called every frame of the death sequence, so it only switches the initializer
+        public void LoadDeathParticleSystem1()
+        {
+            ParticleInitializationFunction = InitializeDeathParticleProperties;
+        }
+
+        public void LoadDeathParticleSystem2()
+        {
+            ParticleInitializationFunction = InitializeDeathParticleProperties2;
         }
 
         //Called when a particle is created so we can setup what we want him to do
