@@ -11,13 +11,15 @@ using Xunit;
 namespace Crisis.Tests
 {
     /// <summary>
-    /// One running Main for all tests: its first frame initializes the ScreenManager and loads
-    /// the content, as when the program starts.
+    /// One running Main for all tests (MonoGame's sound cannot start twice in one process): its
+    /// first frame initializes the ScreenManager and loads the content, as when the program starts.
     /// </summary>
     public sealed class GameFixture : IDisposable
     {
         public readonly Main Game;
         public readonly ScreenManager Screens;
+        /// <summary>The screens as the program's first frame left them.</summary>
+        public readonly GameScreen[] StartScreens;
         TimeSpan total;
 
         public GameFixture()
@@ -25,6 +27,7 @@ namespace Crisis.Tests
             Game = new Main();
             Game.RunOneFrame();
             Screens = Game.Components.OfType<ScreenManager>().Single();
+            StartScreens = Screens.GetScreens();
         }
 
         /// <summary>Runs ScreenManager updates of the given length, as the game loop would.</summary>

@@ -5,8 +5,16 @@ using Xunit;
 
 namespace Crisis.Tests
 {
+    [Collection("Game")]
     public class StartTests
     {
+        readonly GameFixture fixture;
+
+        public StartTests(GameFixture fixture)
+        {
+            this.fixture = fixture;
+        }
+
         internal static string[] EntryTexts(GameScreen screen)
         {
             return GameFixture.Field<List<MenuEntry>>(screen, "menuEntries").Select(e => e.Text).ToArray();
@@ -15,16 +23,11 @@ namespace Crisis.Tests
         [Fact]
         public void ProgramStartsOnTheMainMenuWithItsFiveEntries()
         {
-            using (Main main = new Main())
-            {
-                main.RunOneFrame();
-                ScreenManager screens = main.Components.OfType<ScreenManager>().Single();
+            GameScreen top = fixture.StartScreens.Last();
 
-                Assert.IsType<MainMenuScreen>(screens.GetScreens().Last());
-                Assert.Equal(new[] { "Start Game(Easy)", "Start Game(Hard)", "Options", "Credits", "Exit" },
-                             EntryTexts(screens.GetScreens().Last()));
-                Assert.NotNull(screens.Font);
-            }
+            Assert.IsType<MainMenuScreen>(top);
+            Assert.Equal(new[] { "Start Game(Easy)", "Start Game(Hard)", "Options", "Credits", "Exit" }, EntryTexts(top));
+            Assert.NotNull(fixture.Screens.Font);
         }
     }
 }
