@@ -507,7 +507,7 @@ namespace Crisis
                         break;
                     //if none are selected or no boxes are selected.
                     default:
-                        Player1SelectionBarPos = new Vector2(-5000, -5000);
+                        Player2SelectionBarPos = new Vector2(-5000, -5000);
                         break;
                 }
             }
@@ -542,7 +542,7 @@ namespace Crisis
                         break;
                     //if none are selected or no boxes are selected.
                     default:
-                        Player1SelectionBarPos = new Vector2(-5000, -5000);
+                        Player2SelectionBarPos = new Vector2(-5000, -5000);
                         break;
                 }
             }
@@ -657,7 +657,7 @@ namespace Crisis
                         Player1SelectMode = SelectionMode.ShipSelect;
                         Player1SelectedBoxNo = 0; // Go to the first box
                     }
-                    ScreenManager.PlaySound("SelectConfirm");
+                    if (ScreenManager.IsSoundOn) ScreenManager.PlaySound("SelectConfirm");
                     Player1GamePadIndex = (int)playerIndex;
                     Player1SelectMode = SelectionMode.ShipSelect;
                     Player1SelectedBoxNo = 0; // Go to the first box
@@ -675,7 +675,7 @@ namespace Crisis
                             foreach (SoundEffectInstance tempMenuMusic in menumusic)
                                 tempMenuMusic.Stop(true);
 
-                            ScreenManager.PlaySound("MenuBack");
+                            if (ScreenManager.IsSoundOn) ScreenManager.PlaySound("MenuBack");
                             LoadingScreen.Load(ScreenManager, true, null, new MainMenuScreen());
                         }
                     }
@@ -687,7 +687,7 @@ namespace Crisis
                             foreach (SoundEffectInstance tempMenuMusic in menumusic)
                                 tempMenuMusic.Stop(true);
 
-                            ScreenManager.PlaySound("MenuBack");
+                            if (ScreenManager.IsSoundOn) ScreenManager.PlaySound("MenuBack");
                             LoadingScreen.Load(ScreenManager, true, null, new MainMenuScreen());
                         }
                     }
@@ -709,7 +709,7 @@ namespace Crisis
                     if (Player1SelectedBoxNo > 2)
                         Player1SelectedBoxNo = 0;
 
-                    ScreenManager.PlaySound("SelectMove");
+                    if (ScreenManager.IsSoundOn) ScreenManager.PlaySound("SelectMove");
                 }
 
                 else if (P1PrevAction.CheckInputPress(input, (PlayerIndex)Player1GamePadIndex, out playerIndex) || LeftStickLeft[Player1GamePadIndex])
@@ -723,7 +723,7 @@ namespace Crisis
                     if (Player1SelectedBoxNo < 0)
                         Player1SelectedBoxNo = 2;
 
-                    ScreenManager.PlaySound("SelectMove");
+                    if (ScreenManager.IsSoundOn) ScreenManager.PlaySound("SelectMove");
                 }
 
                 else if(P1SelectAction.CheckInputPress(input, (PlayerIndex)Player1GamePadIndex, out playerIndex))
@@ -733,7 +733,7 @@ namespace Crisis
                     Player1SelectedBoxNo = 3;
                     Player1SelectMode = SelectionMode.EquipmentSelect;
                     
-                    ScreenManager.PlaySound("SelectConfirm");
+                    if (ScreenManager.IsSoundOn) ScreenManager.PlaySound("SelectConfirm");
                 }
 
                 else if(P1CancelAction.CheckInputPress(input, (PlayerIndex)Player1GamePadIndex, out playerIndex))
@@ -745,7 +745,7 @@ namespace Crisis
                     Player1SelectedBoxNo = -1;
                     Player1SelectMode = SelectionMode.ControllerSelect;
 
-                    ScreenManager.PlaySound("MenuBack");
+                    if (ScreenManager.IsSoundOn) ScreenManager.PlaySound("MenuBack");
                 }
             }
             else if (Player1SelectMode == SelectionMode.EquipmentSelect)
@@ -761,7 +761,7 @@ namespace Crisis
                     if (Player1SelectedBoxNo > 5)
                         Player1SelectedBoxNo = 3;
 
-                    ScreenManager.PlaySound("SelectMove");
+                    if (ScreenManager.IsSoundOn) ScreenManager.PlaySound("SelectMove");
                 }
 
                 else if (P1PrevAction.CheckInputPress(input, (PlayerIndex)Player1GamePadIndex, out playerIndex) || LeftStickLeft[Player1GamePadIndex])
@@ -774,7 +774,7 @@ namespace Crisis
                     if (Player1SelectedBoxNo < 3)
                         Player1SelectedBoxNo = 5;
 
-                    ScreenManager.PlaySound("SelectMove");
+                    if (ScreenManager.IsSoundOn) ScreenManager.PlaySound("SelectMove");
                 }
 
                 else if(P1SelectAction.CheckInputPress(input, (PlayerIndex)Player1GamePadIndex, out playerIndex))
@@ -786,7 +786,7 @@ namespace Crisis
                     Player1SelectionBarPos = Ship1SelectionBarPos;
                     Player1SelectMode = SelectionMode.WaitingForOtherEquip;
                     
-                    ScreenManager.PlaySound("SelectConfirm");
+                    if (ScreenManager.IsSoundOn) ScreenManager.PlaySound("SelectConfirm");
                 }
 
                 else if(P1CancelAction.CheckInputPress(input, (PlayerIndex)Player1GamePadIndex, out playerIndex))
@@ -797,7 +797,7 @@ namespace Crisis
                     Player1SelectedBoxNo = Player1ShipSelect;
                     Player1SelectMode = SelectionMode.ShipSelect;
 
-                    ScreenManager.PlaySound("MenuBack");
+                    if (ScreenManager.IsSoundOn) ScreenManager.PlaySound("MenuBack");
                 }
             }
             else if (Player1SelectMode == SelectionMode.WaitingForOtherEquip)
@@ -808,7 +808,7 @@ namespace Crisis
                     Player1SelectedBoxNo = Player1EquipmentSelect;
                     Player1SelectMode = SelectionMode.EquipmentSelect;
 
-                    ScreenManager.PlaySound("MenuBack");
+                    if (ScreenManager.IsSoundOn) ScreenManager.PlaySound("MenuBack");
                 }
             }
             // Start menu mode
@@ -827,7 +827,7 @@ namespace Crisis
                         Player2SelectedBoxNo = 2; // Go to the last box
                     }
 
-                    ScreenManager.PlaySound("SelectConfirm");
+                    if (ScreenManager.IsSoundOn) ScreenManager.PlaySound("SelectConfirm");
                     Player2GamePadIndex = (int)playerIndex;
                     Player2SelectMode = SelectionMode.ShipSelect;
                     Player2SelectedBoxNo = 2; // Go to the last box
@@ -845,7 +845,7 @@ namespace Crisis
                             foreach (SoundEffectInstance tempMenuMusic in menumusic)
                                 tempMenuMusic.Stop(true);
 
-                            ScreenManager.PlaySound("MenuBack");
+                            if (ScreenManager.IsSoundOn) ScreenManager.PlaySound("MenuBack");
                             LoadingScreen.Load(ScreenManager, true, null, new MainMenuScreen());
                         }
                     }
@@ -857,7 +857,7 @@ namespace Crisis
                             foreach (SoundEffectInstance tempMenuMusic in menumusic)
                                 tempMenuMusic.Stop(true);
 
-                            ScreenManager.PlaySound("MenuBack");
+                            if (ScreenManager.IsSoundOn) ScreenManager.PlaySound("MenuBack");
                             LoadingScreen.Load(ScreenManager, true, null, new MainMenuScreen());
                         }
                     }
@@ -875,7 +875,7 @@ namespace Crisis
                     if (Player2SelectedBoxNo > 2)
                         Player2SelectedBoxNo = 0;
 
-                    ScreenManager.PlaySound("SelectMove");
+                    if (ScreenManager.IsSoundOn) ScreenManager.PlaySound("SelectMove");
                 }
 
                 else if (P2PrevAction.CheckInputPress(input, (PlayerIndex)Player2GamePadIndex, out playerIndex) || LeftStickLeft[Player2GamePadIndex])
@@ -888,7 +888,7 @@ namespace Crisis
                     if (Player2SelectedBoxNo < 0)
                         Player2SelectedBoxNo = 2;
 
-                    ScreenManager.PlaySound("SelectMove");
+                    if (ScreenManager.IsSoundOn) ScreenManager.PlaySound("SelectMove");
                 }
 
                 else if (P2SelectAction.CheckInputPress(input, (PlayerIndex)Player2GamePadIndex, out playerIndex))
@@ -898,7 +898,7 @@ namespace Crisis
                     Player2SelectedBoxNo = 5;
                     Player2SelectMode = SelectionMode.EquipmentSelect;
                     
-                    ScreenManager.PlaySound("SelectConfirm");
+                    if (ScreenManager.IsSoundOn) ScreenManager.PlaySound("SelectConfirm");
                 }
 
                 else if (P2CancelAction.CheckInputPress(input, (PlayerIndex)Player2GamePadIndex, out playerIndex))
@@ -910,7 +910,7 @@ namespace Crisis
                     Player2SelectedBoxNo = -1;
                     Player2SelectMode = SelectionMode.ControllerSelect;
 
-                    ScreenManager.PlaySound("MenuBack");
+                    if (ScreenManager.IsSoundOn) ScreenManager.PlaySound("MenuBack");
                 }
             }
             else if (Player2SelectMode == SelectionMode.EquipmentSelect)
@@ -925,7 +925,7 @@ namespace Crisis
                     if (Player2SelectedBoxNo > 5)
                         Player2SelectedBoxNo = 3;
 
-                    ScreenManager.PlaySound("SelectMove");
+                    if (ScreenManager.IsSoundOn) ScreenManager.PlaySound("SelectMove");
                 }
 
                 else if (P2PrevAction.CheckInputPress(input, (PlayerIndex)Player2GamePadIndex, out playerIndex) || LeftStickLeft[Player2GamePadIndex])
@@ -938,7 +938,7 @@ namespace Crisis
                     if (Player2SelectedBoxNo < 3)
                         Player2SelectedBoxNo = 5;
 
-                    ScreenManager.PlaySound("SelectMove");
+                    if (ScreenManager.IsSoundOn) ScreenManager.PlaySound("SelectMove");
                 }
 
                 else if (P2SelectAction.CheckInputPress(input, (PlayerIndex)Player2GamePadIndex, out playerIndex))
@@ -948,7 +948,7 @@ namespace Crisis
                     Player2SelectionBarPos = Equip3SelectionBarPos;
                     Player2SelectMode = SelectionMode.WaitingForOtherEquip;
                     
-                    ScreenManager.PlaySound("SelectConfirm");
+                    if (ScreenManager.IsSoundOn) ScreenManager.PlaySound("SelectConfirm");
                 }
 
                 else if (P2CancelAction.CheckInputPress(input, (PlayerIndex)Player2GamePadIndex, out playerIndex))
@@ -958,7 +958,7 @@ namespace Crisis
                     Player2SelectedBoxNo = Player2ShipSelect;
                     Player2SelectMode = SelectionMode.ShipSelect;
 
-                    ScreenManager.PlaySound("MenuBack");
+                    if (ScreenManager.IsSoundOn) ScreenManager.PlaySound("MenuBack");
                 }
             }
             else if (Player2SelectMode == SelectionMode.WaitingForOtherEquip)
@@ -968,7 +968,7 @@ namespace Crisis
                     Player2SelectedBoxNo = Player2EquipmentSelect;
                     Player2SelectMode = SelectionMode.EquipmentSelect;
 
-                    ScreenManager.PlaySound("MenuBack");
+                    if (ScreenManager.IsSoundOn) ScreenManager.PlaySound("MenuBack");
                 }
             }
 
