@@ -76,8 +76,9 @@ namespace Crisis
                 // frames counted during that overshoot are still dropped.
                 timeSinceLastUpdate -= updateInterval;
             }
-            // Set every frame, so the title is empty until the first interval has passed.
-            Game.Window.Title  = details;
+            // Set every frame, so the title is empty until the first interval has passed. The NUL
+            // ends the string for SDL, whose SetTitle throws on a title of no bytes.
+            Game.Window.Title  = details + "\0";
             base.Update(gameTime);
         }
         public override void Draw(GameTime gameTime)
