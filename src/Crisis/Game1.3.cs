@@ -106,7 +106,7 @@ namespace Crisis
                 // While sound is off, none of the HasCounterHit calls in this block are made.
                 if (this.ScreenManager.IsSoundOn ==true)
                 {
-                    if (player1.shoottimer.HasCounterHit() && player2.CanShoot == true)
+                    if (player1.shoottimer.HasCounterHit() && player1.CanShoot == true)
                     {
                         // Each ship type has its own shot sound; a ship type not listed here plays
                         // nothing.
