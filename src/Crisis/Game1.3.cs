@@ -1290,7 +1290,7 @@ namespace Crisis
                                 testbox = (BoundingBox)AllPlayer2PiercingBullets[j].getHitBox();
                                 if (testbox.Intersects(AllPlayer1Shields[i].getHitBox()))
                                 {
-                                    if (((PiercingBullet)AllPlayer2PiercingBullets[j]).isLastObject(AllPlayer1Shields[i]) == true)
+                                    if (((PiercingBullet)AllPlayer2PiercingBullets[j]).isLastObject(AllPlayer1Shields[i]) == false)
                                     {
                                         AllPlayer1Shields[i].dmgHP(AllPlayer2PiercingBullets[j].getDmg());
                                         if (AllPlayer1Shields[i].IsAlive() == false)
@@ -1305,7 +1305,7 @@ namespace Crisis
 
                                 if (testsphere.Intersects(AllPlayer1Shields[i].getHitBox()))
                                 {
-                                    if (((PiercingBullet)AllPlayer2PiercingBullets[j]).isLastObject(AllPlayer1Shields[i]) == true)
+                                    if (((PiercingBullet)AllPlayer2PiercingBullets[j]).isLastObject(AllPlayer1Shields[i]) == false)
                                     {
                                         AllPlayer1Shields[i].dmgHP(AllPlayer2PiercingBullets[j].getDmg());
                                         if (AllPlayer1Shields[i].IsAlive() == false)
@@ -1328,7 +1328,7 @@ namespace Crisis
                                 testbox = (BoundingBox)AllPlayer2PiercingBullets[j].getHitBox();
                                 if (testbox.Intersects(AllPlayer1NPCShips[i].getHitSphere()))
                                 {
-                                    if (((PiercingBullet)AllPlayer2PiercingBullets[j]).isLastObject(AllPlayer1NPCShips[i]) == true)
+                                    if (((PiercingBullet)AllPlayer2PiercingBullets[j]).isLastObject(AllPlayer1NPCShips[i]) == false)
                                     {
                                         AllPlayer1NPCShips[i].dmgHP(AllPlayer2PiercingBullets[j].getDmg());
                                         if (AllPlayer1NPCShips[i].IsAlive() == false)
@@ -1344,7 +1344,7 @@ namespace Crisis
 
                                 if (testsphere.Intersects(AllPlayer1NPCShips[i].getHitSphere()))
                                 {
-                                    if (((PiercingBullet)AllPlayer2PiercingBullets[j]).isLastObject(AllPlayer1NPCShips[i]) == true)
+                                    if (((PiercingBullet)AllPlayer2PiercingBullets[j]).isLastObject(AllPlayer1NPCShips[i]) == false)
                                     {
                                         AllPlayer1NPCShips[i].dmgHP(AllPlayer2PiercingBullets[j].getDmg());
                                         if (AllPlayer1NPCShips[i].IsAlive() == false)
@@ -1364,7 +1364,7 @@ namespace Crisis
                                 testbox = (BoundingBox)AllPlayer2PiercingBullets[j].getHitBox();
                                 if (testbox.Intersects(AllMobs[i].getHitSphere()))
                                 {
-                                    if (((PiercingBullet)AllPlayer2PiercingBullets[j]).isLastObject(AllMobs[i]) == true)
+                                    if (((PiercingBullet)AllPlayer2PiercingBullets[j]).isLastObject(AllMobs[i]) == false)
                                     {
                                         AllMobs[i].dmgHP(AllPlayer2PiercingBullets[j].getDmg());
                                         if (AllMobs[i].IsAlive() == false)
@@ -1379,7 +1379,7 @@ namespace Crisis
 
                                 if (testsphere.Intersects(AllMobs[i].getHitSphere()))
                                 {
-                                    if (((PiercingBullet)AllPlayer2PiercingBullets[j]).isLastObject(AllMobs[i]) == true)
+                                    if (((PiercingBullet)AllPlayer2PiercingBullets[j]).isLastObject(AllMobs[i]) == false)
                                     {
                                         AllMobs[i].dmgHP(AllPlayer2PiercingBullets[j].getDmg());
                                         if (AllMobs[i].IsAlive() == false)
