@@ -363,11 +363,9 @@ namespace Crisis
             {
                 spriteBatch.Draw(OffenceTex, P1OffenceRect, Color.White);
 
-                // The offence slots reuse P1ShopItem3BgTex for slot 4, and the other background
-                // textures shift by one.
-                spriteBatch.Draw(P1ShopItem3BgTex, P1ShopItem4Rect, Color.White);
-                spriteBatch.Draw(P1ShopItem4BgTex, P1ShopItem5Rect, Color.White);
-                spriteBatch.Draw(P1ShopItem5BgTex, P1ShopItem6Rect, Color.White);
+                spriteBatch.Draw(P1ShopItem4BgTex, P1ShopItem4Rect, Color.White);
+                spriteBatch.Draw(P1ShopItem5BgTex, P1ShopItem5Rect, Color.White);
+                spriteBatch.Draw(P1ShopItem6BgTex, P1ShopItem6Rect, Color.White);
 
                 Rectangle P1item4chargrect = new Rectangle(P1ShopItem4Rect.X, P1ShopItem4Rect.Y,
                    (int)(P1ShopItem4Rect.Width * MathHelper.Clamp(Player1Money / (float)ShopItemPrice[ShopItemList.FrontTower], 0f, 1f)),
