@@ -114,8 +114,10 @@ namespace Crisis
 
             #region UI
             instructiontex = content.Load<Texture2D>("Game/UI/instruction");
-            basehptex = content.Load<Texture2D>("Game/UI/basehp");
-            hptex = content.Load<Texture2D>("Game/UI/hp");
+            // HP bars take their textures from Game1 and add themselves to Game1.ALLHPBAR, so
+            // this match loads, draws and clears those.
+            Game1.basehptex = content.Load<Texture2D>("Game/UI/basehp");
+            Game1.hptex = content.Load<Texture2D>("Game/UI/hp");
 
             BaseUITex = content.Load<Texture2D>("Game/UI/UIBase");
             // This anchors the UI base to the bottom of a 720-pixel-high layout. For example, a
@@ -158,7 +160,7 @@ namespace Crisis
             ManaFrameTex = content.Load<Texture2D>("Game/UI/manaframe");
             P1ManaFrameRect = new Rectangle(474, 577, ManaFrameTex.Width,
                 ManaFrameTex.Height);
-            P2ManaFrameRect = new Rectangle(752, 577, ManaBarTex.Width,
+            P2ManaFrameRect = new Rectangle(752, 577, ManaFrameTex.Width,
                 ManaFrameTex.Height);
 
 

@@ -115,7 +115,7 @@ namespace Crisis
                 {
 
                     // if Player 1 ship, shoot... and correct main weapon.
-                    if (player1.shoottimer.HasCounterHit() == true && player2.CanShoot == true)
+                    if (player1.shoottimer.HasCounterHit() == true && player1.CanShoot == true)
                     {
                         if (Player1Ship == PlayerShips.HailShip)
                             playershoot1.Play();
@@ -1593,7 +1593,7 @@ namespace Crisis
 
                                 if (testbox.Intersects(player1AllShields.getHitBox()))
                                 {
-                                    if (player2PiercingBullets.isLastObject(player1AllShields) == false) // If not last object hit don't deal damage
+                                    if (player2PiercingBullets.isLastObject(player1AllShields) == true) // If last object hit don't deal damage
                                         break;
 
                                     player1AllShields.dmgHP(player2PiercingBullets.getDmg());  // Otherwise deal dmg
@@ -1610,7 +1610,7 @@ namespace Crisis
 
                                 if (testsphere.Intersects(player1AllShields.getHitBox()))
                                 {
-                                    if (player2PiercingBullets.isLastObject(player1AllShields) == false)  // If not last object hit don't deal damage
+                                    if (player2PiercingBullets.isLastObject(player1AllShields) == true)  // If last object hit don't deal damage
                                         break;
 
                                     player1AllShields.dmgHP(player2PiercingBullets.getDmg());  // Otherwise deal dmg
@@ -1634,7 +1634,7 @@ namespace Crisis
 
                                 if (testbox.Intersects(player1NPCShips.getHitSphere()))
                                 {
-                                    if (player2PiercingBullets.isLastObject(player1NPCShips) == false)  // If not last object hit don't deal damage
+                                    if (player2PiercingBullets.isLastObject(player1NPCShips) == true)  // If last object hit don't deal damage
                                         break;
 
                                     player1NPCShips.dmgHP(player2PiercingBullets.getDmg());
@@ -1650,7 +1650,7 @@ namespace Crisis
 
                                 if (testsphere.Intersects(player1NPCShips.getHitSphere()))
                                 {
-                                    if (player2PiercingBullets.isLastObject(player1NPCShips) == false)  // If not last object hit don't deal damage
+                                    if (player2PiercingBullets.isLastObject(player1NPCShips) == true)  // If last object hit don't deal damage
                                         break;
 
                                     player1NPCShips.dmgHP(player2PiercingBullets.getDmg());  // Otherwise deal dmg
@@ -1676,7 +1676,7 @@ namespace Crisis
 
                                     if (testbox.Intersects(mob.getHitSphere()))
                                     {
-                                        if (player2PiercingBullets.isLastObject(mob) == false)  // If not last object hit don't deal damage
+                                        if (player2PiercingBullets.isLastObject(mob) == true)  // If last object hit don't deal damage
                                             break;
 
                                         mob.dmgHP(player2PiercingBullets.getDmg());
@@ -1693,7 +1693,7 @@ namespace Crisis
 
                                     if (testsphere.Intersects(mob.getHitSphere()))
                                     {
-                                        if (player2PiercingBullets.isLastObject(mob) == false)  // If not last object hit don't deal damage
+                                        if (player2PiercingBullets.isLastObject(mob) == true)  // If last object hit don't deal damage
                                             break;
 
                                         mob.dmgHP(player2PiercingBullets.getDmg());  // Otherwise deal dmg

@@ -235,9 +235,9 @@ namespace Crisis
 
             // Health bars above ships draw before the base panel, so the panel covers any that
             // overlap it.
-            for(int i = 0;i < ALLHPBAR.Count; i++)
+            for(int i = 0;i < Game1.ALLHPBAR.Count; i++)
             {
-                ALLHPBAR[i].Draw(spriteBatch);
+                Game1.ALLHPBAR[i].Draw(spriteBatch);
             }
 
           
@@ -321,9 +321,9 @@ namespace Crisis
             {
                 spriteBatch.Draw(this.OffenceTex, P1OffenceRect, Color.White);
                
-                spriteBatch.Draw(this.P1ShopItem3BgTex, P1ShopItem4Rect, Color.White);
-                spriteBatch.Draw(this.P1ShopItem4BgTex, P1ShopItem5Rect, Color.White);
-                spriteBatch.Draw(this.P1ShopItem5BgTex, P1ShopItem6Rect, Color.White);
+                spriteBatch.Draw(this.P1ShopItem4BgTex, P1ShopItem4Rect, Color.White);
+                spriteBatch.Draw(this.P1ShopItem5BgTex, P1ShopItem5Rect, Color.White);
+                spriteBatch.Draw(this.P1ShopItem6BgTex, P1ShopItem6Rect, Color.White);
                
                 Rectangle ShopItem4Charge = new Rectangle(P1ShopItem4Rect.X, P1ShopItem4Rect.Y,
                     (int)(P1ShopItem4Rect.Width * MathHelper.Clamp(Player1Money / ShopItemPrice[ShopItemList.FrontTower], 0, 1)), P1ShopItem4Rect.Height);

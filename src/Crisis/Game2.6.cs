@@ -48,7 +48,7 @@ namespace Crisis
 								// it.
 								spawnBoss = false;
 								bossMob = true;
-								this.ScreenManager.PlaySound("BossSound");
+								if (ScreenManager.IsSoundOn == true) this.ScreenManager.PlaySound("BossSound");
 							}
 						}
 						// This is checked again after the boss block on purpose. On the tick the
@@ -69,7 +69,7 @@ namespace Crisis
 
 							spawnBoss = false;
 							bossMob = true;
-							this.ScreenManager.PlaySound("BossSound");
+							if (ScreenManager.IsSoundOn == true) this.ScreenManager.PlaySound("BossSound");
 						}
 						break;
 					case 2:
@@ -82,7 +82,7 @@ namespace Crisis
 
 								spawnBoss = false;
 								bossMob = true;
-								this.ScreenManager.PlaySound("BossSound");
+								if (ScreenManager.IsSoundOn == true) this.ScreenManager.PlaySound("BossSound");
 							}
 						}
 						if (bossMob == false)
@@ -102,7 +102,7 @@ namespace Crisis
 
 								spawnBoss = false;
 								bossMob = true;
-								this.ScreenManager.PlaySound("BossSound");
+								if (ScreenManager.IsSoundOn == true) this.ScreenManager.PlaySound("BossSound");
 							}
 						}
 						if (bossMob == false)
@@ -135,7 +135,7 @@ namespace Crisis
 
 								spawnBoss = false;
 								bossMob = true;
-								this.ScreenManager.PlaySound("BossSound");
+								if (ScreenManager.IsSoundOn == true) this.ScreenManager.PlaySound("BossSound");
 							}
 						}
 						break;
@@ -158,7 +158,7 @@ namespace Crisis
 
 								spawnBoss = false;
 								bossMob = true;
-								this.ScreenManager.PlaySound("BossSound");
+								if (ScreenManager.IsSoundOn == true) this.ScreenManager.PlaySound("BossSound");
 							}
 						}
 						if (bossMob == false)
@@ -177,7 +177,7 @@ namespace Crisis
 
 								spawnBoss = false;
 								bossMob = true;
-								this.ScreenManager.PlaySound("BossSound");
+								if (ScreenManager.IsSoundOn == true) this.ScreenManager.PlaySound("BossSound");
 							}
 						}
 						if (bossMob == false)
@@ -198,7 +198,7 @@ namespace Crisis
 
 								spawnBoss = false;
 								bossMob = true;
-								this.ScreenManager.PlaySound("BossSound");
+								if (ScreenManager.IsSoundOn == true) this.ScreenManager.PlaySound("BossSound");
 							}
 						}
 						if (bossMob == false)
@@ -230,7 +230,7 @@ namespace Crisis
 
 								spawnBoss = false;
 								bossMob = true;
-								this.ScreenManager.PlaySound("BossSound");
+								if (ScreenManager.IsSoundOn == true) this.ScreenManager.PlaySound("BossSound");
 							}
 						}
 

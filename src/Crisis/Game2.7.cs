@@ -271,9 +271,6 @@ namespace Crisis
         /// </summary>
         public static Rectangle RightMobSector = new Rectangle(MiddleSector.Center.X, 0, MiddleSector.Width / 2, 5625);
 
-        // Events
-        public static List<HP> ALLHPBAR = new List<HP>();
-
         /// <summary>
         /// Maps each player's crisis value to a bullet level and a score multiplier. The thresholds
         /// are strict, so exactly 0.8 gives level 3 and 1.5x, not level 4.
@@ -447,7 +444,7 @@ namespace Crisis
                 gameMusic.Stop(true);
             }
             // 메모리 비우기
-            ALLHPBAR.Clear();
+            Game1.ALLHPBAR.Clear();
             // Shows a loading screen while moving to the main menu; the first argument of true
             // marks the load as slow.
             LoadingScreen.Load(ScreenManager, true, null, new MainMenuScreen());

@@ -338,9 +338,6 @@ namespace Crisis
         BoundingBox testbox;
         BoundingSphere testsphere;
 
-        public static Texture2D basehptex;
-        public static Texture2D hptex;
-
         #endregion
 
         #region DPSF
@@ -386,6 +383,9 @@ namespace Crisis
             // picked them in the menu.
             PlayerControlIndex[0] = PlayerIndex.One;
             PlayerControlIndex[1] = PlayerIndex.Two;
+            // bossMob is static, so a new match clears the boss flag left over from an earlier
+            // match that ended with the boss alive.
+            bossMob = false;
             Player1Ship = (PlayerShips)inPlayer1Ship;
             Player1Equipment = (PlayerEquipment)inPlayer1Equipment;
             Player2Ship = (PlayerShips)inPlayer2Ship;
