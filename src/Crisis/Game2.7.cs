@@ -271,6 +271,9 @@ namespace Crisis
         /// </summary>
         public static Rectangle RightMobSector = new Rectangle(MiddleSector.Center.X, 0, MiddleSector.Width / 2, 5625);
 
+        // Events
+        public static List<HP> ALLHPBAR = new List<HP>();
+
         /// <summary>
         /// Maps each player's crisis value to a bullet level and a score multiplier. The thresholds
         /// are strict, so exactly 0.8 gives level 3 and 1.5x, not level 4.

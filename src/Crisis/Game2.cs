@@ -338,6 +338,9 @@ namespace Crisis
         BoundingBox testbox;
         BoundingSphere testsphere;
 
+        public static Texture2D basehptex;
+        public static Texture2D hptex;
+
         #endregion
 
         #region DPSF
