@@ -958,7 +958,6 @@ namespace Crisis
                                         if (player1PiercingBullets.isLastObject(mob) == true)  // If last object hit don't deal damage
                                             break;
 
-                                        player1PiercingBullets.DISABLE();
                                         mob.dmgHP(player1PiercingBullets.getDmg());  // Otherwise deal dmg
                                         if (mob.IsAlive() == true)
                                             break;

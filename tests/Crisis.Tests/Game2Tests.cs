@@ -104,6 +104,33 @@ namespace Crisis.Tests
         }
 
         [Fact]
+        public void PiercingRoundsOfBothPlayersHitAMobOnceAndFlyOn()
+        {
+            Game2 game = StartMatch();
+            List<Mob> mobs = GameFixture.Field<List<Mob>>(game, "AllMobs");
+            StepUntil(() => mobs.Any(m => m.IsAlive()), 10);
+            Mob mob = mobs.First(m => m.IsAlive());
+            foreach (string rounds in new[] { "AllPlayer1PiercingBullets", "AllPlayer2PiercingBullets" })
+            {
+                // Mid-field, away from both ships; the round starts behind the mob and flies through it along -Z.
+                mob.Position = new Vector3(5000, 100, 2800);
+                float hp = mob.getHP();
+                List<Bullet> list = GameFixture.Field<List<Bullet>>(game, rounds);
+                PiercingBullet.Create(mob.Position + new Vector3(0, 0, 150), Vector3.Zero, Vector3.One, null, Game2.GameBounds, list, 0.25f);
+                Bullet round = list.Last();
+
+                fixture.Step(1, 1.0 / 30);
+                Assert.Equal(hp - 0.25f, mob.getHP());
+                Vector3 hitAt = round.Position;
+                fixture.Step(1, 1.0 / 30);
+                Assert.Equal(hp - 0.25f, mob.getHP());
+                Assert.True(round.IsActive, rounds);
+                Assert.Contains(round, list);
+                Assert.NotEqual(hitAt, round.Position);
+            }
+        }
+
+        [Fact]
         public void MobType5HPBarIsDrawnByTheHardMatchAndGoneAfterIt()
         {
             Game2 game = StartMatch();
