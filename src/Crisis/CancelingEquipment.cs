@@ -6,35 +6,14 @@ using Microsoft.Xna.Framework.Graphics;
 namespace Crisis
 {
     /// <summary>
-    /// Ship attached to a player that fires cancel bullets, which remove the opponent's bullets
-    /// they meet, each time shoottimer reports a hit.
+    /// Equipment that follows the player and fires like PiercingEquipment, but its bullets are
+    /// cancel bullets, which remove the opponent's bullets they meet.
     /// </summary>
-    class CancelingEquipment : Ship
+    class CancelingEquipment : PiercingEquipment
     {
-        PlayerShip playerref;
         public CancelingEquipment(Vector3 inPosition, Vector3 inHpr, Vector3 inScale, Model inModel, float inSize, Model inBulletModel, List<Bullet> inBulletsList, PlayerShip player)
-            : base(inPosition, inHpr, inScale, inModel, inSize)
+            : base(inPosition, inHpr, inScale, inModel, inSize, inBulletModel, inBulletsList, player)
         {
-            canshoot = true;
-            BulletModel = inBulletModel;
-            BulletListRef = inBulletsList;
-            shoottimer = new Timer();
-            shoottimer.Setup(null, new float?(2f));
-            playerref = player;
-            health = 1;
-            position = playerref.TranslationMatrix.Translation;
-        }
-
-        public override void Update(GameTime gameTime)
-        {
-            position = playerref.TranslationMatrix.Translation; //sets position same as player
-            if (IsAlive())
-            {
-                shoottimer.Update(gameTime);
-                if (shoottimer.HasCounterHit())
-                    Shoot(Vector3.Zero);
-            }
-            base.Update(gameTime);
         }
 
         protected override void Shoot(Vector3 PosOffSet)
