@@ -20,14 +20,15 @@ public static class Invoker {
   public static void Update(GameTime gameTime)
   {
     currentTime = (float)gameTime.TotalGameTime.TotalSeconds;
-	// Walking backward lets RemoveAt run without skipping items. An action that adds a task during
-	// this loop can shift the indices.
+	// Walking backward lets RemoveAt run without skipping items. A task is removed before its
+	// action runs, and the index is checked against the count, so an action may add tasks or Clear.
 	for (var i = tasks.Count-1; i>=0 ; i--)
 	{
-	    if (tasks[i].time <= currentTime)
+	    if (i < tasks.Count && tasks[i].time <= currentTime)
 		{
-		  tasks[i].act();
+		  Action act = tasks[i].act;
 		  tasks.RemoveAt(i);
+		  act();
 		}
 	}
   }

@@ -45,6 +45,21 @@ namespace Crisis.Tests
         }
 
         [Fact]
+        public void InvokerActionMayClearThePendingTasks()
+        {
+            int runs = 0;
+            Invoker.Clear();
+            Invoker.Update(At(20));
+            Invoker.Invoke(() => runs++, 1);
+            Invoker.Invoke(() => runs++, 5);
+            Invoker.Invoke(Invoker.Clear, 1);
+
+            Invoker.Update(At(21));
+            Invoker.Update(At(30));
+            Assert.Equal(0, runs);
+        }
+
+        [Fact]
         public void LogFileWritesItsLinesToTheNamedFile()
         {
             string path = Path.Combine(Path.GetTempPath(), LogFile.GetLogFileName("CrisisLogTest"));
