@@ -448,7 +448,6 @@ namespace Crisis
                         BuyRestoreArmandaPods(1);
                         break;
                 }
-                Player1Money = 0;
             }
             else if(player == PlayerControlIndex[1])
             {
@@ -482,7 +481,6 @@ namespace Crisis
                         BuyRestoreArmandaPods(2);
                         break;
                 }
-                Player2Money = 0;
             }
         }
 

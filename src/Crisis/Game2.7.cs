@@ -184,9 +184,6 @@ namespace Crisis
                         BuyRestoreArmandaPods(1);
                         break;
                 }
-                // The money is set to zero after every purchase attempt, even when the selection
-                // is None and nothing was bought.
-                Player1Money = 0;
                 return;
             }
             if (player == PlayerControlIndex[1])
@@ -221,9 +218,6 @@ namespace Crisis
                         BuyRestoreArmandaPods(2);
                         break;
                 }
-                // Same as player 1: the whole balance is cleared regardless of which item was
-                // selected.
-                Player2Money = 0;
                 return;
             }
         }

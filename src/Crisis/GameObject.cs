@@ -360,7 +360,7 @@ namespace Crisis
                     effect.Parameters["Projection"].SetValue(projection);
                     // The inverse transpose keeps normals perpendicular to surfaces under
                     // non-uniform scale.
-                    effect.Parameters["WorldInverseTranspose"].SetValue(Matrix.Transpose(Matrix.Invert(world * mesh.ParentBone.Transform)));
+                    effect.Parameters["WorldInverseTranspose"].SetValue(Matrix.Transpose(Matrix.Invert(transforms[mesh.ParentBone.Index] * world)));
                 }
                 mesh.Draw();
             }
@@ -441,10 +441,11 @@ namespace Crisis
             }
             else
             {
+                hpr = inhpr;
                 rotationmatrix = Matrix.CreateFromYawPitchRoll(hpr.X, hpr.Y, hpr.Z);
-                this.direction = GetDirection();
-                this.up = GetUp();
-                this.right = GetRight();
+                this.direction = Vector3.TransformNormal(Vector3.Forward, rotationmatrix);
+                this.up = Vector3.TransformNormal(Vector3.Up, rotationmatrix);
+                this.right = Vector3.TransformNormal(Vector3.Right, rotationmatrix);
             }
         }
 
@@ -475,6 +476,7 @@ namespace Crisis
                 this.up = inUp;
                 this.direction = GetDirection();
                 this.right = Vector3.Cross(direction, up);
+                rotationbuilding = RotMatrixBuildMethod.ForwardUpRight;
             }
             else
             {
@@ -490,12 +492,13 @@ namespace Crisis
             {
                 this.right = inRight;
                 this.up = GetUp();
-                this.direction = Vector3.Cross(right, up);
+                this.direction = Vector3.Cross(up, right);
+                rotationbuilding = RotMatrixBuildMethod.ForwardUpRight;
             }
             else
             {
                 this.right = inRight;
-                this.direction = Vector3.Cross(right, up);
+                this.direction = Vector3.Cross(up, right);
             }
         }
 
@@ -548,7 +551,7 @@ namespace Crisis
             {
                 // These are fixed world axes, so the result does not depend on the object's
                 // current orientation.
-                Matrix rotmatrix = Matrix.CreateFromAxisAngle(Vector3.Forward, amt.Z) * Matrix.CreateFromAxisAngle(Vector3.Up, amt.Y) * Matrix.CreateFromAxisAngle(Vector3.Right, amt.X);
+                Matrix rotmatrix = Matrix.CreateFromAxisAngle(Vector3.Forward, amt.Z) * Matrix.CreateFromAxisAngle(Vector3.Up, amt.X) * Matrix.CreateFromAxisAngle(Vector3.Right, amt.Y);
                 direction = Vector3.TransformNormal(direction, rotmatrix);
                 up = Vector3.TransformNormal(up, rotmatrix);
                 direction.Normalize();

@@ -167,7 +167,7 @@ namespace Crisis
                 font = screenManager.Font; 
             }
             // Desenha a string usando as configurações default
-            Vector2 origin = new Vector2(0, font.LineSpacing / 2 * basescale);
+            Vector2 origin = new Vector2(0, font.LineSpacing / 2);
 
             batch.DrawString(font, text, position, color, 0,
                                    origin, scale, SpriteEffects.None, 0);

@@ -74,11 +74,11 @@ namespace Crisis
             TransitionOffTime = TimeSpan.FromSeconds(0.5);
 
             menuNext = new InputAction(
-                new Buttons[] { Buttons.DPadUp, Buttons.LeftThumbstickUp },
+                new Buttons[] { Buttons.DPadUp },
                 new Keys[] { Keys.Up },
                 true);
             menuPrev = new InputAction(
-                new Buttons[] { Buttons.DPadDown, Buttons.LeftThumbstickDown },
+                new Buttons[] { Buttons.DPadDown },
                 new Keys[] { Keys.Down },
                 true);
             menuSelect = new InputAction(
@@ -107,9 +107,9 @@ namespace Crisis
             for (int i = 0; i < 4; i++)
             {
                 linput[i] = Vector2.Zero;
-                // The sign is flipped, so a stick pushed up, which is positive Y in XNA, lands in
-                // the Y < 0 branch and increments selectedEntry.
-                linput[i] = -input.CurrentGamePadStates[i].ThumbSticks.Left;
+                // A stick pushed up is positive Y, so it lands in the Y > 0 branch and moves to
+                // the entry above, as the Up key does.
+                linput[i] = input.CurrentGamePadStates[i].ThumbSticks.Left;
 
                 if (Math.Abs(linput[i].X) <= StickDeadZone)
                     linput[i].X = 0;

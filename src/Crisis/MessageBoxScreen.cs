@@ -35,19 +35,20 @@ namespace Crisis
 
 
         /// <summary>
-        /// The two-argument constructor runs first. Only this overload then sets up the select and
-        /// cancel inputs.
+        /// The two-argument constructor runs first and sets up the select and cancel inputs for
+        /// both overloads.
         /// </summary>
         public MessageBoxScreen(string message)
             : this(message, true)
         {
-            // The final true makes each action fire once per press, not every frame it is held.
-            menuSelect = new InputAction(new Buttons[] { Buttons.A, Buttons.Start }, new Keys[] { Keys.Space, Keys.Enter }, true);
-            menuCancel = new InputAction(new Buttons[] { Buttons.B, Buttons.Back }, new Keys[] { Keys.Escape, Keys.Back }, true);
         }
 
         public MessageBoxScreen(string message, bool includeUsageText)
         {
+            // The final true makes each action fire once per press, not every frame it is held.
+            menuSelect = new InputAction(new Buttons[] { Buttons.A, Buttons.Start }, new Keys[] { Keys.Space, Keys.Enter }, true);
+            menuCancel = new InputAction(new Buttons[] { Buttons.B, Buttons.Back }, new Keys[] { Keys.Escape, Keys.Back }, true);
+
             // The usage lines are appended after the caller's text, so they are also measured and
             // centred with it.
             if (includeUsageText)

@@ -881,6 +881,8 @@ namespace Crisis
         {
             ParticleManagerref.RemoveParticleSystem(PlayerShipTrailParticleSystemLeft);
             PlayerShipTrailParticleSystemLeft = null;
+            ParticleManagerref.RemoveParticleSystem(PlayerShipTrailParticleSystemRight);
+            PlayerShipTrailParticleSystemRight = null;
         }
 
         /// <summary>

@@ -133,6 +133,10 @@ namespace Crisis
         public void Setup(int? inNoOfRunLimit, float inTimerStart, float inTimerEnd)
         {
             NoOfRunLimit = inNoOfRunLimit;
+            TimerStart = inTimerStart;
+            TimerEnd = inTimerEnd;
+            CurrentTimer = TimerStart;
+            timermode = TimerType.EndTimer;
         }
 
         public void Setup(int? inNoOfRunLimit, float? inTimerInterval)

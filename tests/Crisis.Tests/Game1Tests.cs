@@ -96,11 +96,15 @@ namespace Crisis.Tests
             Set(game, "Player1Money", 16f);
             game.ShopBuy(PlayerIndex.One);
             Assert.All(towers, t => Assert.False(t.IsAlive()));
-            Assert.Equal(0f, F<float>(game, "Player1Money"));
+            Assert.Equal(16f, F<float>(game, "Player1Money"));
 
-            Set(game, "Player1Money", 17f);
+            // A buy takes the price and leaves the rest; with nothing down, it takes nothing.
+            Set(game, "Player1Money", 40f);
             game.ShopBuy(PlayerIndex.One);
             Assert.All(towers, t => Assert.True(t.IsAlive()));
+            Assert.Equal(23f, F<float>(game, "Player1Money"));
+            game.ShopBuy(PlayerIndex.One);
+            Assert.Equal(23f, F<float>(game, "Player1Money"));
 
             game.ShopUseDefence(PlayerIndex.Two, true);
             Set(game, "Player2Money", 20f);

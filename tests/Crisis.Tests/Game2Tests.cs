@@ -86,6 +86,21 @@ namespace Crisis.Tests
         }
 
         [Fact]
+        public void ShopBuyTakesOnlyThePriceOfWhatItRestores()
+        {
+            Game2 game = StartMatch();
+            List<Tower> towers = GameFixture.Field<List<Tower>>(game, "AllPlayer1FrontTowers");
+            game.ShopUseOffence(PlayerIndex.One, true);
+            typeof(Game2).GetField("Player1Money", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(game, 40f);
+
+            game.ShopBuy(PlayerIndex.One);
+            Assert.All(towers, t => Assert.True(t.IsAlive()));
+            Assert.Equal(23f, GameFixture.Field<float>(game, "Player1Money"));
+            game.ShopBuy(PlayerIndex.One);
+            Assert.Equal(23f, GameFixture.Field<float>(game, "Player1Money"));
+        }
+
+        [Fact]
         public void PiercingRoundsOfBothPlayersHitAShieldOnceWhilePassingThrough()
         {
             Game2 game = StartMatch();

@@ -1,5 +1,8 @@
 using System.Collections.Generic;
+using System.Linq;
 using Crisis;
+using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Xunit;
 
@@ -87,6 +90,73 @@ namespace Crisis.Tests
             Assert.Equal(4, GameFixture.Field<int>(fixture.Top, "selectedEntry"));
             fixture.Press(Keys.Down);
             Assert.Equal(0, GameFixture.Field<int>(fixture.Top, "selectedEntry"));
+        }
+
+        /// <summary>One frame with the first pad's left stick at the given position.</summary>
+        void Stick(float y)
+        {
+            InputState input = new InputState();
+            input.CurrentGamePadStates[0] = new GamePadState(new GamePadThumbSticks(new Vector2(0, y), Vector2.Zero),
+                                                             new GamePadTriggers(), new GamePadButtons(), new GamePadDPad());
+            fixture.Top.HandleInput(input);
+        }
+
+        [Fact]
+        public void LeftStickMovesTheSelectionOneEntryTheWayItIsPushed()
+        {
+            fixture.Show(new MainMenuScreen());
+            Stick(-1);
+            Stick(0);
+            Assert.Equal(1, GameFixture.Field<int>(fixture.Top, "selectedEntry"));
+            Stick(1);
+            Stick(0);
+            Assert.Equal(0, GameFixture.Field<int>(fixture.Top, "selectedEntry"));
+        }
+
+        [Fact]
+        public void MessageBoxBuiltWithoutUsageTextTakesSelectAndCancel()
+        {
+            MessageBoxScreen box = new MessageBoxScreen("Quit?", false);
+            fixture.Show(box);
+            bool accepted = false;
+            box.Accepted += (sender, e) => accepted = true;
+
+            fixture.Press(Keys.Enter);
+            Assert.True(accepted);
+        }
+
+        /// <summary>The middle row of the lit pixels an unselected entry draws at y = 360.</summary>
+        float InkMiddle(MenuScreen screen, float basescale)
+        {
+            GraphicsDevice device = fixture.Screens.GraphicsDevice;
+            using (RenderTarget2D target = new RenderTarget2D(device, 640, 720))
+            {
+                MenuEntry entry = new MenuEntry("Options");
+                entry.Position = new Vector2(20, 360);
+                entry.basescale = basescale;
+                device.SetRenderTarget(target);
+                device.Clear(Color.Black);
+                fixture.Screens.SpriteBatch.Begin();
+                entry.Draw(screen, false, new GameTime());
+                fixture.Screens.SpriteBatch.End();
+                device.SetRenderTarget(null);
+
+                Color[] pixels = new Color[640 * 720];
+                target.GetData(pixels);
+                int[] rows = Enumerable.Range(0, 720).Where(y => Enumerable.Range(0, 640).Any(x => pixels[y * 640 + x].R > 0)).ToArray();
+                return (rows.First() + rows.Last()) / 2f;
+            }
+        }
+
+        [Fact]
+        public void MenuEntryStaysCentredOnItsPositionAtAnyBaseScale()
+        {
+            fixture.Show(new MainMenuScreen());
+            fixture.Step(60);
+            MenuScreen screen = (MenuScreen)fixture.Top;
+
+            float lineSpacing = fixture.Screens.Font.LineSpacing;
+            Assert.InRange(InkMiddle(screen, 2) - InkMiddle(screen, 1), -lineSpacing / 4, lineSpacing / 4);
         }
     }
 }
