@@ -67,9 +67,8 @@ namespace Crisis
             CurrentTheta += MathHelper.ToRadians((180 * (float)gameTime.ElapsedGameTime.TotalSeconds) * Speed);
             if (CurrentTheta > Math.PI * 2)
             {
-                // Snapping to zero instead of subtracting 2π drops the overshoot, which causes a
-                // small jump once per lap.
-                CurrentTheta = 0;
+                // Subtracting a full turn keeps the overshoot, so the drones stay evenly spaced.
+                CurrentTheta -= MathHelper.TwoPi;
             }
             DirectionalVector = playerref.TranslationMatrix.Translation - position;
             DirectionalVector.Normalize();

@@ -2093,8 +2093,11 @@ namespace Crisis
                 for (int j = 0; j < AllMobsBullets.Count; j++)
                 {
                     // Mob bullets hit both players, both ability shields, all shields and all
-                    // helper ships. No money is paid for anything they destroy.
+                    // helper ships. No money is paid for anything they destroy. A bullet cancelled
+                    // earlier in this update hits nothing.
                     AllMobsBullets[j].Update(newGameTime);
+                    if (AllMobsBullets[j].IsActive == false)
+                        continue;
                     if (player1.IsAlive() == true)
                     {
                         testbox = (BoundingBox)AllMobsBullets[j].getHitBox();

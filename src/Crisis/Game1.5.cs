@@ -257,15 +257,17 @@ namespace Crisis
             }
         }
         /// <summary>
-        /// This method does not check whether any circle drone is down. It charges and restores
-        /// whenever the player can afford it.
+        /// Uses the same all-alive test as BuyRestoreFrontDrone: nothing is bought unless at least
+        /// one circle drone is down.
         /// </summary>
         public void BuyRestoreCircleDrone(int player)
         {
+                bool IsNotAlive=true;
                 if (player == 1)
                 {
-
-                    if (Player1Money >= ShopItemPrice[ShopItemList.CircleDrone])
+                    foreach (CircleDrones Drone in Player1CircleDrone)
+                        IsNotAlive &= Drone.IsAlive();
+                    if (IsNotAlive==false && Player1Money >= ShopItemPrice[ShopItemList.CircleDrone])
                     {
                         Player1Money -= ShopItemPrice[ShopItemList.CircleDrone];
                         foreach (CircleDrones Drone in Player1CircleDrone)
@@ -275,7 +277,9 @@ namespace Crisis
                 }
                 else
                 {
-                    if (Player2Money >= ShopItemPrice[ShopItemList.CircleDrone])
+                    foreach (CircleDrones Drone in Player2CircleDrone)
+                        IsNotAlive &= Drone.IsAlive();
+                    if (IsNotAlive==false && Player2Money >= ShopItemPrice[ShopItemList.CircleDrone])
                     {
                         Player2Money -= ShopItemPrice[ShopItemList.CircleDrone];
                         foreach (CircleDrones Drone in Player2CircleDrone)

@@ -1517,7 +1517,7 @@ namespace Crisis
                                         {
                                             player1CancelBullets.DISABLE();
                                             MobType4.bossDmg(player1CancelBullets.getDmg());
-                                            if (mob.IsAlive() == true)
+                                            if (MobType4.checkBossHP() > 0)
                                                 break;
 
                                             else
@@ -2559,6 +2559,8 @@ namespace Crisis
                 foreach (Bullet mobBullets in AllMobsBullets)
                 {
                     mobBullets.Update(updateGameTime);
+                    if (mobBullets.IsActive == false)
+                        continue;
 
 
                     // if Player 1 not dead

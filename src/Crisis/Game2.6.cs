@@ -298,11 +298,14 @@ namespace Crisis
 		}
 		public void BuyRestoreCircleDrone(int player)
 		{
-			// Unlike the other restore purchases, this one has no all-alive check. The price is
-			// charged even when every circle drone is still intact.
+			// As with the other restore purchases, nothing is charged while every circle drone is
+			// still intact.
+			bool allalive = true;
 			if (player == 1)
 			{
-				if (Player1Money >= ShopItemPrice[ShopItemList.CircleDrone])
+				foreach (CircleDrones p1cd in Player1CircleDrone)
+					allalive = allalive && p1cd.IsAlive();
+				if (!allalive && Player1Money >= ShopItemPrice[ShopItemList.CircleDrone])
 				{
 					Player1Money -= (ShopItemPrice[ShopItemList.CircleDrone]);
 					foreach (CircleDrones p1cd in Player1CircleDrone)
@@ -313,7 +316,9 @@ namespace Crisis
 			}
 			else
 			{
-				if (Player2Money >= ShopItemPrice[ShopItemList.CircleDrone])
+				foreach (CircleDrones p2cd in Player2CircleDrone)
+					allalive = allalive && p2cd.IsAlive();
+				if (!allalive && Player2Money >= ShopItemPrice[ShopItemList.CircleDrone])
 				{
 					Player2Money -= (ShopItemPrice[ShopItemList.CircleDrone]);
 					foreach (CircleDrones p2cd in Player2CircleDrone)

@@ -420,7 +420,7 @@ namespace Crisis
                         break;
                     case 8:
                     case 9:
-                    case 10:
+                    default:
                        gamemusic[4].Play();
                         break;
                 }

@@ -575,9 +575,9 @@ namespace Crisis
 
         public void SetShader(Effect shader, ShaderUse inshaderuse)
         {
-            currentshaderuse = inshaderuse;
-            if (currentshaderuse == ShaderUse.HighLight)
+            if (inshaderuse == ShaderUse.HighLight)
             {
+                currentshaderuse = inshaderuse;
                 if (objectmodel != null && shader != null)
                 {
                     ChangeBasicToHighLight(objectmodel, shader);

@@ -160,9 +160,8 @@ namespace Crisis
                     }
                     else
                     {
-                        // Resetting here leaves target unchanged for this one frame, so the mob
-                        // keeps heading at waypoint 19 until the next update picks up waypoint 0.
                         currentWayPoints = 0;
+                        target = wayPoints[currentWayPoints];
                     }
 
                     // On route 2, reaching waypoint 9 after the wrap sends the mob to its exit

@@ -280,13 +280,13 @@ namespace Crisis
 
 
 
-                // Both bounds are exclusive: exactly 100 or exactly 350 falls into neither branch,
-                // so the target from the previous frame is kept. The pool starts at 290, inside
-                // the band; leaving it on either side starts the exit.
+                // Exactly 350 falls into neither branch, so the target from the previous frame is
+                // kept. The pool starts at 290, inside the band; leaving it on either side, 100
+                // included, starts the exit.
                 if (MobType4.checkBossHP() < 350 && MobType4.checkBossHP() > 100)
                 {
-                    // In the looping band, an index past 71 is reset to 0 but target is not
-                    // updated, so on that frame the part keeps steering at its last target.
+                    // In the looping band, an index past 71 is reset to 0 and the part steers at
+                    // waypoint 0 on that frame.
                     if (currentWayPoints <= 71)
                     {
                         target = wayPoints[currentWayPoints];
@@ -294,10 +294,11 @@ namespace Crisis
                     else
                     {
                         currentWayPoints = 0;
+                        target = wayPoints[currentWayPoints];
                     }
 
                 }
-                else if (MobType4.checkBossHP() < 100 || MobType4.checkBossHP() > 350)
+                else if (MobType4.checkBossHP() <= 100 || MobType4.checkBossHP() > 350)
                 {
                     // Parking the pool far above 350 keeps this branch taken on every later frame,
                     // so damage taken during the exit can never pull the boss back into the 100 to

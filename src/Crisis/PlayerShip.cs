@@ -362,7 +362,7 @@ namespace Crisis
                         }
                         else if (Math.Abs(tilt) > 0)
                         {
-                            tilt = 240 * Math.Sign(tilt) * (float)gameTime.ElapsedGameTime.TotalSeconds;
+                            tilt -= Math.Sign(tilt) * Math.Min(Math.Abs(tilt), 240 * (float)gameTime.ElapsedGameTime.TotalSeconds);
                         }
                         if (moveleft.CheckInputDown(input, controllerIndex, out dummyindex) || leftstickinput.X > 0f)
                         {

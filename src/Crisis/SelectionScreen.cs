@@ -208,7 +208,7 @@ namespace Crisis
                 new Keys[] { Keys.Tab }, true);
 
             P1CancelAction = new InputAction(
-                new Buttons[] { Buttons.Start, Buttons.X, Buttons.A },
+                new Buttons[] { Buttons.Start, Buttons.X },
                 new Keys[] { Keys.Escape }, true);
 
             P2PrevAction = new InputAction(
@@ -224,7 +224,7 @@ namespace Crisis
                 new Keys[] { Keys.Enter }, true);
 
             P2CancelAction = new InputAction(
-                new Buttons[] { Buttons.Start, Buttons.X, Buttons.A },
+                new Buttons[] { Buttons.Start, Buttons.X },
                 new Keys[] { Keys.Back }, true);
 
             this.gamedifficulty = gamedifficulty;
