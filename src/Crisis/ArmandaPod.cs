@@ -80,34 +80,34 @@ namespace Crisis
             temprect.Inflate((int)-inSize, (int)-inSize);
 
             positiontouse = new Vector3(
-                (float)random.Next(temprect.Left, temprect.Right), 100, (float)random.Next(temprect.Top, temprect.Bottom));
+                random.Next(temprect.Left, temprect.Right), 100, random.Next(temprect.Top, temprect.Bottom));
 
             // The 0.01 to 0.06 start timers give each pod a different phase for its first move
             // decision.
             new ArmandaPod(positiontouse, inHpr, inScale, inModel, inSize, inShipList,inPodList, inBulletModel, inBulletsList, inRespawnhealth, area, 0.01f);
 
              positiontouse = new Vector3(
-                (float)random.Next(temprect.Left, temprect.Right), 100, (float)random.Next(temprect.Top, temprect.Bottom));
+                random.Next(temprect.Left, temprect.Right), 100, random.Next(temprect.Top, temprect.Bottom));
 
              new ArmandaPod(positiontouse, inHpr, inScale, inModel, inSize, inShipList,inPodList, inBulletModel, inBulletsList, inRespawnhealth,area, 0.02f);
 
              positiontouse = new Vector3(
-                (float)random.Next(temprect.Left, temprect.Right), 100, (float)random.Next(temprect.Top, temprect.Bottom));
+                random.Next(temprect.Left, temprect.Right), 100, random.Next(temprect.Top, temprect.Bottom));
 
              new ArmandaPod(positiontouse, inHpr, inScale, inModel, inSize, inShipList,inPodList, inBulletModel, inBulletsList, inRespawnhealth,area, 0.03f);
 
              positiontouse = new Vector3(
-                (float)random.Next(temprect.Left, temprect.Right), 100, (float)random.Next(temprect.Top, temprect.Bottom));
+                random.Next(temprect.Left, temprect.Right), 100, random.Next(temprect.Top, temprect.Bottom));
 
              new ArmandaPod(positiontouse, inHpr, inScale, inModel, inSize, inShipList,inPodList, inBulletModel, inBulletsList, inRespawnhealth,area, 0.04f);
 
              positiontouse = new Vector3(
-                (float)random.Next(temprect.Left, temprect.Right), 100, (float)random.Next(temprect.Top, temprect.Bottom));
+                random.Next(temprect.Left, temprect.Right), 100, random.Next(temprect.Top, temprect.Bottom));
 
              new ArmandaPod(positiontouse, inHpr, inScale, inModel, inSize, inShipList,inPodList, inBulletModel, inBulletsList, inRespawnhealth,area, 0.05f);
 
              positiontouse = new Vector3(
-                (float)random.Next(temprect.Left, temprect.Right), 100, (float)random.Next(temprect.Top, temprect.Bottom));
+                random.Next(temprect.Left, temprect.Right), 100, random.Next(temprect.Top, temprect.Bottom));
 
              new ArmandaPod(positiontouse, inHpr, inScale, inModel, inSize, inShipList,inPodList, inBulletModel, inBulletsList, inRespawnhealth,area, 0.06f);
         }
@@ -237,7 +237,7 @@ namespace Crisis
             // Targets are drawn from the full area, not the inset one used at spawn, so a pod may
             // walk up to the area's edge. Y is fixed at 100 to keep pods on the spawn plane.
             gotoPos = new Vector3(
-                (float)rand.Next(area.Left, area.Right), 100, (float)rand.Next(area.Top, area.Bottom));
+                rand.Next(area.Left, area.Right), 100, rand.Next(area.Top, area.Bottom));
         }
 
         private void StopMove()

@@ -309,13 +309,13 @@ namespace Crisis
                 // on a 100-wide slot, the bar is 50 wide. A price of zero gives infinity or NaN
                 // before the clamp.
                 spriteBatch.Draw(P1ShopItem1ChargeTex, new Rectangle(P1ShopItem1Rect.X, P1ShopItem1Rect.Y,
-                    (int)(P1ShopItem1Rect.Width * MathHelper.Clamp(Player1Money / (float)ShopItemPrice[ShopItemList.FrontDrone], 0f, 1f)),
+                    (int)(P1ShopItem1Rect.Width * MathHelper.Clamp(Player1Money / ShopItemPrice[ShopItemList.FrontDrone], 0f, 1f)),
                      P1ShopItem1Rect.Height), Color.White);
                 spriteBatch.Draw(P1ShopItem2ChargeTex, new Rectangle(P1ShopItem2Rect.X, P1ShopItem2Rect.Y,
-                    (int)(P1ShopItem2Rect.Width * MathHelper.Clamp(Player1Money / (float)ShopItemPrice[ShopItemList.CircleDrone], 0f, 1f)),
+                    (int)(P1ShopItem2Rect.Width * MathHelper.Clamp(Player1Money / ShopItemPrice[ShopItemList.CircleDrone], 0f, 1f)),
                      P1ShopItem2Rect.Height), Color.White);
                 spriteBatch.Draw(P1ShopItem3ChargeTex, new Rectangle(P1ShopItem3Rect.X, P1ShopItem3Rect.Y,
-                    (int)(P1ShopItem3Rect.Width * MathHelper.Clamp(Player1Money / (float)ShopItemPrice[ShopItemList.TriangleDrone], 0f, 1f)),
+                    (int)(P1ShopItem3Rect.Width * MathHelper.Clamp(Player1Money / ShopItemPrice[ShopItemList.TriangleDrone], 0f, 1f)),
                      P1ShopItem3Rect.Height), Color.White);
 
 
@@ -338,17 +338,17 @@ namespace Crisis
                     {
                         case ShopItemList.FrontDrone:
                             spriteBatch.Draw(ShopItemBigChargeSelectTex, new Rectangle(P1BigDefenceRect.X, P1BigDefenceRect.Y,
-                    (int)(P1BigDefenceRect.Width * MathHelper.Clamp(Player1Money / (float)ShopItemPrice[ShopItemList.FrontDrone], 0f, 1f)),
+                    (int)(P1BigDefenceRect.Width * MathHelper.Clamp(Player1Money / ShopItemPrice[ShopItemList.FrontDrone], 0f, 1f)),
                      P1BigDefenceRect.Height), Color.White);
                             break;
                         case ShopItemList.CircleDrone:
                             spriteBatch.Draw(ShopItemBigChargeSelectTex, new Rectangle(P1BigDefenceRect.X, P1BigDefenceRect.Y,
-                    (int)(P1BigDefenceRect.Width * MathHelper.Clamp(Player1Money / (float)ShopItemPrice[ShopItemList.CircleDrone], 0f, 1f)),
+                    (int)(P1BigDefenceRect.Width * MathHelper.Clamp(Player1Money / ShopItemPrice[ShopItemList.CircleDrone], 0f, 1f)),
                      P1BigDefenceRect.Height), Color.White);
                             break;
                         case ShopItemList.TriangleDrone:
                             spriteBatch.Draw(ShopItemBigChargeSelectTex, new Rectangle(P1BigDefenceRect.X, P1BigDefenceRect.Y,
-                    (int)(P1BigDefenceRect.Width * MathHelper.Clamp(Player1Money / (float)ShopItemPrice[ShopItemList.TriangleDrone], 0f, 1f)),
+                    (int)(P1BigDefenceRect.Width * MathHelper.Clamp(Player1Money / ShopItemPrice[ShopItemList.TriangleDrone], 0f, 1f)),
                      P1BigDefenceRect.Height), Color.White);
                             break;
                     }
@@ -368,7 +368,7 @@ namespace Crisis
                 spriteBatch.Draw(P1ShopItem6BgTex, P1ShopItem6Rect, Color.White);
 
                 Rectangle P1item4chargrect = new Rectangle(P1ShopItem4Rect.X, P1ShopItem4Rect.Y,
-                   (int)(P1ShopItem4Rect.Width * MathHelper.Clamp(Player1Money / (float)ShopItemPrice[ShopItemList.FrontTower], 0f, 1f)),
+                   (int)(P1ShopItem4Rect.Width * MathHelper.Clamp(Player1Money / ShopItemPrice[ShopItemList.FrontTower], 0f, 1f)),
                     P1ShopItem4Rect.Height);
                 // The offset uses ShopItemChargeBaseTex.Width, not the slot width, so the fill is
                 // right-aligned to the texture edge. If the slot rect is wider or narrower than
@@ -376,12 +376,12 @@ namespace Crisis
                 P1item4chargrect.X += (ShopItemChargeBaseTex.Width - P1item4chargrect.Width);
 
                 Rectangle P1item5chargrect = new Rectangle(P1ShopItem5Rect.X, P1ShopItem5Rect.Y,
-                  (int)(P1ShopItem5Rect.Width * MathHelper.Clamp(Player1Money / (float)ShopItemPrice[ShopItemList.RearPod], 0f, 1f)),
+                  (int)(P1ShopItem5Rect.Width * MathHelper.Clamp(Player1Money / ShopItemPrice[ShopItemList.RearPod], 0f, 1f)),
                    P1ShopItem5Rect.Height);
                 P1item5chargrect.X += (ShopItemChargeBaseTex.Width - P1item5chargrect.Width);
 
                 Rectangle P1item6chargrect = new Rectangle(P1ShopItem6Rect.X, P1ShopItem6Rect.Y,
-                 (int)(P1ShopItem6Rect.Width * MathHelper.Clamp(Player1Money / (float)ShopItemPrice[ShopItemList.BackTower], 0f, 1f)),
+                 (int)(P1ShopItem6Rect.Width * MathHelper.Clamp(Player1Money / ShopItemPrice[ShopItemList.BackTower], 0f, 1f)),
                   P1ShopItem6Rect.Height);
                 P1item6chargrect.X += (ShopItemChargeBaseTex.Width - P1item6chargrect.Width);
 
@@ -410,7 +410,7 @@ namespace Crisis
                     {
                         case ShopItemList.FrontTower:
                             Rectangle p1chargerect = new Rectangle(P1BigOffenceRect.X, P1BigOffenceRect.Y,
-                       (int)(P1BigOffenceRect.Width * MathHelper.Clamp(Player1Money / (float)ShopItemPrice[ShopItemList.FrontTower], 0f, 1f)),
+                       (int)(P1BigOffenceRect.Width * MathHelper.Clamp(Player1Money / ShopItemPrice[ShopItemList.FrontTower], 0f, 1f)),
                         P1BigOffenceRect.Height);
                             // This shifts the fill to the right edge of the big offence panel, so
                             // it grows leftward. A 300-wide panel at 40% charge draws 120 wide
@@ -421,7 +421,7 @@ namespace Crisis
                             break;
                         case ShopItemList.RearPod:
                             Rectangle p1chargerect2 = new Rectangle(P1BigOffenceRect.X, P1BigOffenceRect.Y,
-    (int)(P1BigOffenceRect.Width * MathHelper.Clamp(Player1Money / (float)ShopItemPrice[ShopItemList.RearPod], 0f, 1f)),
+    (int)(P1BigOffenceRect.Width * MathHelper.Clamp(Player1Money / ShopItemPrice[ShopItemList.RearPod], 0f, 1f)),
      P1BigOffenceRect.Height);
                             p1chargerect2.X += (P1BigOffenceRect.Width - p1chargerect2.Width);
 
@@ -429,7 +429,7 @@ namespace Crisis
                             break;
                         case ShopItemList.BackTower:
                             Rectangle p1chargerect3 = new Rectangle(P1BigOffenceRect.X, P1BigOffenceRect.Y,
-(int)(P1BigOffenceRect.Width * MathHelper.Clamp(Player1Money / (float)ShopItemPrice[ShopItemList.BackTower], 0f, 1f)),
+(int)(P1BigOffenceRect.Width * MathHelper.Clamp(Player1Money / ShopItemPrice[ShopItemList.BackTower], 0f, 1f)),
 P1BigOffenceRect.Height);
                             p1chargerect3.X += (P1BigOffenceRect.Width - p1chargerect3.Width);
 
@@ -468,13 +468,13 @@ P1BigOffenceRect.Height);
 
 
                 spriteBatch.Draw(P2ShopItem1ChargeTex, new Rectangle(P2ShopItem1Rect.X, P2ShopItem1Rect.Y,
-                    (int)(P2ShopItem1Rect.Width * MathHelper.Clamp(Player2Money / (float)ShopItemPrice[ShopItemList.FrontDrone], 0f, 1f)),
+                    (int)(P2ShopItem1Rect.Width * MathHelper.Clamp(Player2Money / ShopItemPrice[ShopItemList.FrontDrone], 0f, 1f)),
                      P2ShopItem1Rect.Height), Color.White);
                 spriteBatch.Draw(P2ShopItem2ChargeTex, new Rectangle(P2ShopItem2Rect.X, P2ShopItem2Rect.Y,
-                    (int)(P2ShopItem2Rect.Width * MathHelper.Clamp(Player2Money / (float)ShopItemPrice[ShopItemList.CircleDrone], 0f, 1f)),
+                    (int)(P2ShopItem2Rect.Width * MathHelper.Clamp(Player2Money / ShopItemPrice[ShopItemList.CircleDrone], 0f, 1f)),
                      P2ShopItem2Rect.Height), Color.White);
                 spriteBatch.Draw(P2ShopItem3ChargeTex, new Rectangle(P2ShopItem3Rect.X, P2ShopItem3Rect.Y,
-                      (int)(P2ShopItem3Rect.Width * MathHelper.Clamp(Player2Money / (float)ShopItemPrice[ShopItemList.TriangleDrone], 0f, 1f)),
+                      (int)(P2ShopItem3Rect.Width * MathHelper.Clamp(Player2Money / ShopItemPrice[ShopItemList.TriangleDrone], 0f, 1f)),
                          P2ShopItem3Rect.Height), Color.White);
 
 
@@ -493,17 +493,17 @@ P1BigOffenceRect.Height);
                     {
                         case ShopItemList.FrontDrone:
                             spriteBatch.Draw(ShopItemBigChargeSelectTex, new Rectangle(P2BigDefenceRect.X, P2BigDefenceRect.Y,
-                    (int)(P2BigDefenceRect.Width * MathHelper.Clamp(Player2Money / (float)ShopItemPrice[ShopItemList.FrontDrone], 0f, 1f)),
+                    (int)(P2BigDefenceRect.Width * MathHelper.Clamp(Player2Money / ShopItemPrice[ShopItemList.FrontDrone], 0f, 1f)),
                      P2BigDefenceRect.Height), Color.White);
                             break;
                         case ShopItemList.CircleDrone:
                             spriteBatch.Draw(ShopItemBigChargeSelectTex, new Rectangle(P2BigDefenceRect.X, P2BigDefenceRect.Y,
-                    (int)(P2BigDefenceRect.Width * MathHelper.Clamp(Player2Money / (float)ShopItemPrice[ShopItemList.CircleDrone], 0f, 1f)),
+                    (int)(P2BigDefenceRect.Width * MathHelper.Clamp(Player2Money / ShopItemPrice[ShopItemList.CircleDrone], 0f, 1f)),
                      P2BigDefenceRect.Height), Color.White);
                             break;
                         case ShopItemList.TriangleDrone:
                             spriteBatch.Draw(ShopItemBigChargeSelectTex, new Rectangle(P2BigDefenceRect.X, P2BigDefenceRect.Y,
-                    (int)(P2BigDefenceRect.Width * MathHelper.Clamp(Player2Money / (float)ShopItemPrice[ShopItemList.TriangleDrone], 0f, 1f)),
+                    (int)(P2BigDefenceRect.Width * MathHelper.Clamp(Player2Money / ShopItemPrice[ShopItemList.TriangleDrone], 0f, 1f)),
                      P2BigDefenceRect.Height), Color.White);
                             break;
                     }
@@ -523,17 +523,17 @@ P1BigOffenceRect.Height);
                 spriteBatch.Draw(P2ShopItem6BgTex, P2ShopItem6Rect, Color.White);
 
                 Rectangle P2item4chargrect = new Rectangle(P2ShopItem4Rect.X, P2ShopItem4Rect.Y,
-                   (int)(P2ShopItem4Rect.Width * MathHelper.Clamp(Player2Money / (float)ShopItemPrice[ShopItemList.FrontTower], 0f, 1f)),
+                   (int)(P2ShopItem4Rect.Width * MathHelper.Clamp(Player2Money / ShopItemPrice[ShopItemList.FrontTower], 0f, 1f)),
                     P2ShopItem4Rect.Height);
                 P2item4chargrect.X += (ShopItemChargeBaseTex.Width - P2item4chargrect.Width);
 
                 Rectangle P2item5chargrect = new Rectangle(P2ShopItem5Rect.X, P2ShopItem5Rect.Y,
-                  (int)(P2ShopItem5Rect.Width * MathHelper.Clamp(Player2Money / (float)ShopItemPrice[ShopItemList.RearPod], 0f, 1f)),
+                  (int)(P2ShopItem5Rect.Width * MathHelper.Clamp(Player2Money / ShopItemPrice[ShopItemList.RearPod], 0f, 1f)),
                    P2ShopItem5Rect.Height);
                 P2item5chargrect.X += (ShopItemChargeBaseTex.Width - P2item5chargrect.Width);
 
                 Rectangle P2item6chargrect = new Rectangle(P2ShopItem6Rect.X, P2ShopItem6Rect.Y,
-                 (int)(P2ShopItem6Rect.Width * MathHelper.Clamp(Player2Money / (float)ShopItemPrice[ShopItemList.BackTower], 0f, 1f)),
+                 (int)(P2ShopItem6Rect.Width * MathHelper.Clamp(Player2Money / ShopItemPrice[ShopItemList.BackTower], 0f, 1f)),
                   P2ShopItem6Rect.Height);
                 P2item6chargrect.X += (ShopItemChargeBaseTex.Width - P2item6chargrect.Width);
 
@@ -561,7 +561,7 @@ P1BigOffenceRect.Height);
                     {
                         case ShopItemList.FrontTower:
                             Rectangle p2chargerect = new Rectangle(P2BigOffenceRect.X, P2BigOffenceRect.Y,
-                       (int)(P2BigOffenceRect.Width * MathHelper.Clamp(Player2Money / (float)ShopItemPrice[ShopItemList.FrontTower], 0f, 1f)),
+                       (int)(P2BigOffenceRect.Width * MathHelper.Clamp(Player2Money / ShopItemPrice[ShopItemList.FrontTower], 0f, 1f)),
                         P2BigOffenceRect.Height);
                             p2chargerect.X += (P2BigOffenceRect.Width - p2chargerect.Width);
 
@@ -569,7 +569,7 @@ P1BigOffenceRect.Height);
                             break;
                         case ShopItemList.RearPod:
                             Rectangle p2chargerect2 = new Rectangle(P2BigOffenceRect.X, P2BigOffenceRect.Y,
-    (int)(P2BigOffenceRect.Width * MathHelper.Clamp(Player2Money / (float)ShopItemPrice[ShopItemList.RearPod], 0f, 1f)),
+    (int)(P2BigOffenceRect.Width * MathHelper.Clamp(Player2Money / ShopItemPrice[ShopItemList.RearPod], 0f, 1f)),
      P2BigOffenceRect.Height);
                             p2chargerect2.X += (P2BigOffenceRect.Width - p2chargerect2.Width);
 
@@ -577,7 +577,7 @@ P1BigOffenceRect.Height);
                             break;
                         case ShopItemList.BackTower:
                             Rectangle p2chargerect3 = new Rectangle(P2BigOffenceRect.X, P2BigOffenceRect.Y,
-(int)(P2BigOffenceRect.Width * MathHelper.Clamp(Player2Money / (float)ShopItemPrice[ShopItemList.BackTower], 0f, 1f)),
+(int)(P2BigOffenceRect.Width * MathHelper.Clamp(Player2Money / ShopItemPrice[ShopItemList.BackTower], 0f, 1f)),
 P2BigOffenceRect.Height);
                             p2chargerect3.X += (P2BigOffenceRect.Width - p2chargerect3.Width);
 

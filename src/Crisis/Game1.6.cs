@@ -202,54 +202,54 @@ namespace Crisis
                 case ShopItemList.FrontDrone:
                     // The highlight sits 2 px left of and 1 px above the slot and takes its size
                     // from the highlight texture, not from the slot.
-                    P1ShopSelectRect = new Microsoft.Xna.Framework.Rectangle(P1ShopItem1Rect.X - 2, (int)P1ShopItem1Rect.Y - 1, ShopItemHighLightTex.Width, ShopItemHighLightTex.Height);
+                    P1ShopSelectRect = new Microsoft.Xna.Framework.Rectangle(P1ShopItem1Rect.X - 2, P1ShopItem1Rect.Y - 1, ShopItemHighLightTex.Width, ShopItemHighLightTex.Height);
                     P1BigShopItemTex = P1BigShopItem1TextTex;
                     break;
                 case ShopItemList.CircleDrone:
-                    P1ShopSelectRect = new Microsoft.Xna.Framework.Rectangle(P1ShopItem2Rect.X - 2, (int)P1ShopItem2Rect.Y - 1, ShopItemHighLightTex.Width, ShopItemHighLightTex.Height);
+                    P1ShopSelectRect = new Microsoft.Xna.Framework.Rectangle(P1ShopItem2Rect.X - 2, P1ShopItem2Rect.Y - 1, ShopItemHighLightTex.Width, ShopItemHighLightTex.Height);
                     P1BigShopItemTex = P1BigShopItem2TextTex;
                     break;
                 case ShopItemList.TriangleDrone:
-                    P1ShopSelectRect = new Microsoft.Xna.Framework.Rectangle(P1ShopItem3Rect.X - 2, (int)P1ShopItem3Rect.Y  - 1, ShopItemHighLightTex.Width, ShopItemHighLightTex.Height);
+                    P1ShopSelectRect = new Microsoft.Xna.Framework.Rectangle(P1ShopItem3Rect.X - 2, P1ShopItem3Rect.Y - 1, ShopItemHighLightTex.Width, ShopItemHighLightTex.Height);
                     P1BigShopItemTex = P1BigShopItem3TextTex;
                     break;
                 case ShopItemList.FrontTower:
-                    P1ShopSelectRect = new Microsoft.Xna.Framework.Rectangle(P1ShopItem4Rect.X - 2, (int)P1ShopItem4Rect.Y - 1, ShopItemHighLightTex.Width, ShopItemHighLightTex.Height);
+                    P1ShopSelectRect = new Microsoft.Xna.Framework.Rectangle(P1ShopItem4Rect.X - 2, P1ShopItem4Rect.Y - 1, ShopItemHighLightTex.Width, ShopItemHighLightTex.Height);
                     P1BigShopItemTex = P1BigShopItem4TextTex;
                     break;
                 case ShopItemList.RearPod:
-                    P1ShopSelectRect = new Microsoft.Xna.Framework.Rectangle(P1ShopItem5Rect.X - 2, (int)P1ShopItem5Rect.Y - 1, ShopItemHighLightTex.Width, ShopItemHighLightTex.Height);
+                    P1ShopSelectRect = new Microsoft.Xna.Framework.Rectangle(P1ShopItem5Rect.X - 2, P1ShopItem5Rect.Y - 1, ShopItemHighLightTex.Width, ShopItemHighLightTex.Height);
                     P1BigShopItemTex = P1BigShopItem5TextTex;
                     break;
                 case ShopItemList.BackTower:
-                    P1ShopSelectRect = new Microsoft.Xna.Framework.Rectangle(P1ShopItem6Rect.X - 2, (int)P1ShopItem6Rect.Y - 1, ShopItemHighLightTex.Width, ShopItemHighLightTex.Height);
+                    P1ShopSelectRect = new Microsoft.Xna.Framework.Rectangle(P1ShopItem6Rect.X - 2, P1ShopItem6Rect.Y - 1, ShopItemHighLightTex.Width, ShopItemHighLightTex.Height);
                     P1BigShopItemTex = P1BigShopItem6TextTex;
                     break;
             }
             switch (P2currentshopitem)
             {
                 case ShopItemList.FrontDrone:
-                    P2ShopSelectRect = new Microsoft.Xna.Framework.Rectangle(P2ShopItem1Rect.X - 2, (int)P2ShopItem1Rect.Y - 1, ShopItemHighLightTex.Width, ShopItemHighLightTex.Height);
+                    P2ShopSelectRect = new Microsoft.Xna.Framework.Rectangle(P2ShopItem1Rect.X - 2, P2ShopItem1Rect.Y - 1, ShopItemHighLightTex.Width, ShopItemHighLightTex.Height);
                     P2BigShopItemTextTex = P2BigShopItem1TextTex;
                     break;
                 case ShopItemList.CircleDrone:
-                    P2ShopSelectRect = new Microsoft.Xna.Framework.Rectangle(P2ShopItem2Rect.X - 2, (int)P2ShopItem2Rect.Y - 1, ShopItemHighLightTex.Width, ShopItemHighLightTex.Height);
+                    P2ShopSelectRect = new Microsoft.Xna.Framework.Rectangle(P2ShopItem2Rect.X - 2, P2ShopItem2Rect.Y - 1, ShopItemHighLightTex.Width, ShopItemHighLightTex.Height);
                     P2BigShopItemTextTex = P2BigShopItem2TextTex;
                     break;
                 case ShopItemList.TriangleDrone:
-                    P2ShopSelectRect = new Microsoft.Xna.Framework.Rectangle(P2ShopItem3Rect.X - 2, (int)P2ShopItem3Rect.Y - 1, ShopItemHighLightTex.Width, ShopItemHighLightTex.Height);
+                    P2ShopSelectRect = new Microsoft.Xna.Framework.Rectangle(P2ShopItem3Rect.X - 2, P2ShopItem3Rect.Y - 1, ShopItemHighLightTex.Width, ShopItemHighLightTex.Height);
                     P2BigShopItemTextTex = P2BigShopItem3TextTex;
                     break;
                 case ShopItemList.FrontTower:
-                    P2ShopSelectRect = new Microsoft.Xna.Framework.Rectangle(P2ShopItem4Rect.X - 2, (int)P2ShopItem4Rect.Y - 1, ShopItemHighLightTex.Width, ShopItemHighLightTex.Height);
+                    P2ShopSelectRect = new Microsoft.Xna.Framework.Rectangle(P2ShopItem4Rect.X - 2, P2ShopItem4Rect.Y - 1, ShopItemHighLightTex.Width, ShopItemHighLightTex.Height);
                     P2BigShopItemTextTex = P2BigShopItem4TextTex;
                     break;
                 case ShopItemList.RearPod:
-                    P2ShopSelectRect = new Microsoft.Xna.Framework.Rectangle(P2ShopItem5Rect.X - 2, (int)P2ShopItem5Rect.Y - 1, ShopItemHighLightTex.Width, ShopItemHighLightTex.Height);
+                    P2ShopSelectRect = new Microsoft.Xna.Framework.Rectangle(P2ShopItem5Rect.X - 2, P2ShopItem5Rect.Y - 1, ShopItemHighLightTex.Width, ShopItemHighLightTex.Height);
                     P2BigShopItemTextTex = P2BigShopItem5TextTex;
                     break;
                 case ShopItemList.BackTower:
-                    P2ShopSelectRect = new Microsoft.Xna.Framework.Rectangle(P2ShopItem6Rect.X - 2, (int)P2ShopItem6Rect.Y - 1, ShopItemHighLightTex.Width, ShopItemHighLightTex.Height);
+                    P2ShopSelectRect = new Microsoft.Xna.Framework.Rectangle(P2ShopItem6Rect.X - 2, P2ShopItem6Rect.Y - 1, ShopItemHighLightTex.Width, ShopItemHighLightTex.Height);
                     P2BigShopItemTextTex = P2BigShopItem6TextTex;
                     break;
             }

@@ -258,9 +258,9 @@ namespace Crisis
             spriteBatch.Draw(this.HPFrameTex, P1HPFrameRect, Color.White);
             spriteBatch.Draw(this.HPFrameTex, P2HPFrameRect, Color.White);
             //mana stuff
-            P1ManaBarRect.Height = (int)((float)ManaBarTex.Height * player1.getEnergy());
+            P1ManaBarRect.Height = (int)(ManaBarTex.Height * player1.getEnergy());
             P1ManaBarRect.Y = 578 + ManaBarTex.Height - P1ManaBarRect.Height;
-            P2ManaBarRect.Height = (int)((float)ManaBarTex.Height * player2.getEnergy());
+            P2ManaBarRect.Height = (int)(ManaBarTex.Height * player2.getEnergy());
             P2ManaBarRect.Y = 578 + ManaBarTex.Height - P2ManaBarRect.Height;
             spriteBatch.Draw(this.ManaBarTex, P1ManaBarRect, Color.White);
             spriteBatch.Draw(this.ManaBarTex, P2ManaBarRect, Color.White);

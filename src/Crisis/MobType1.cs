@@ -36,7 +36,7 @@ namespace Crisis
         {
             // The constructor adds itself to the mob list, so whoever calls new does not need to
             // keep the result.
-            inMobList.Add((Mob)this);
+            inMobList.Add(this);
             health = inhealth;
             canshoot = true;
             BulletListRef = inMobBullets;

@@ -95,7 +95,7 @@ namespace Crisis
 
             // Sprites are scaled from target size to real size. For example, a 1920x1080 back
             // buffer with a 1280x720 target gives 1.5 on both axes.
-            spriteBatchScale = Matrix.CreateScale((float)GraphicsDevice.Viewport.Width / (float)targetwidth, (float)GraphicsDevice.Viewport.Height / (float)targetheight, 1.0f);
+            spriteBatchScale = Matrix.CreateScale(GraphicsDevice.Viewport.Width / targetwidth, GraphicsDevice.Viewport.Height / targetheight, 1.0f);
 
             isInitialized = true;
         }
