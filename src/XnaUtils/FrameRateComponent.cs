@@ -18,12 +18,12 @@ namespace XnaUtils
     public sealed class FrameRateComponent : GameComponent
     {
         public FrameRateComponent(Game game) : this(game, true, false, game.TargetElapsedTime) { }
-        public FrameRateComponent(Game game, bool syncWithVerticleRetrace, bool isFixedTimeStep, TimeSpan targetElapsedTime) : base(game) 
+        public FrameRateComponent(Game game, bool syncWithVerticalRetrace, bool isFixedTimeStep, TimeSpan targetElapsedTime) : base(game) 
         {
             // The cast assumes the registered IGraphicsDeviceManager is a GraphicsDeviceManager;
             // any other implementation throws here.
             GraphicsDeviceManager manager = (GraphicsDeviceManager)this.Game.Services.GetService(typeof(IGraphicsDeviceManager));
-            manager.SynchronizeWithVerticalRetrace = syncWithVerticleRetrace;
+            manager.SynchronizeWithVerticalRetrace = syncWithVerticalRetrace;
             this.Game.IsFixedTimeStep = isFixedTimeStep;
             this.Game.TargetElapsedTime = targetElapsedTime; 
         }

@@ -9,7 +9,7 @@ namespace XnaUtils
     /// </summary>
     public class LogFile : IDisposable
     {
-        // Attributes of the Writting Component
+        // Attributes of the Writing Component
         FileStream recordFile;
         StreamWriter recordWrite;
 
@@ -47,8 +47,7 @@ namespace XnaUtils
             // Callers end rows with WriteLine.
             foreach (float ent in arr)
             {
-                float f = ent;
-                recordWrite.Write(f);
+                recordWrite.Write(ent);
                 recordWrite.Write(',');
             }
         }
