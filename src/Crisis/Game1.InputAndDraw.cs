@@ -129,46 +129,46 @@ namespace Crisis
             }
 
 
-            foreach (Bullet Piercingbullet in AllPlayer1PiercingBullets)
+            foreach (Bullet bullet in AllPlayer1PiercingBullets)
             {
-                Piercingbullet.Draw(gameTime, view, projection);
+                bullet.Draw(gameTime, view, projection);
             }
 
-            foreach (Bullet Homingbullet in AllPlayer1HomingBullets)
+            foreach (Bullet bullet in AllPlayer1HomingBullets)
             {
-                Homingbullet.Draw(gameTime, view, projection);
+                bullet.Draw(gameTime, view, projection);
             }
 
-            foreach (Bullet Cancelbullet in AllPlayer1CancelBullets)
+            foreach (Bullet bullet in AllPlayer1CancelBullets)
             {
-                Cancelbullet.Draw(gameTime, view, projection);
+                bullet.Draw(gameTime, view, projection);
                 // For cancel bullets, the hit sphere is read, and the hit box is read when there
                 // is no sphere. Neither result is used in drawing.
-                BoundingSphere? hitSphere = Cancelbullet.getHitSphere();
+                BoundingSphere? hitSphere = bullet.getHitSphere();
                 if (!hitSphere.HasValue)
                 {
-                    BoundingBox? hitBox = Cancelbullet.getHitBox();
+                    BoundingBox? hitBox = bullet.getHitBox();
                 }
             }
 
-            foreach (Bullet PiercingBullet in AllPlayer2PiercingBullets)
+            foreach (Bullet bullet in AllPlayer2PiercingBullets)
             {
-                PiercingBullet.Draw(gameTime, view, projection);
+                bullet.Draw(gameTime, view, projection);
                 
             }
 
-            foreach (Bullet HomingBullet in AllPlayer2HomingBullets)
+            foreach (Bullet bullet in AllPlayer2HomingBullets)
             {
-                HomingBullet.Draw(gameTime, view, projection);
+                bullet.Draw(gameTime, view, projection);
             }
 
-            foreach (Bullet CancelBullet in AllPlayer2CancelBullets)
+            foreach (Bullet bullet in AllPlayer2CancelBullets)
             {
-                CancelBullet.Draw(gameTime, view, projection);
-                BoundingSphere? hitSphere = CancelBullet.getHitSphere();
+                bullet.Draw(gameTime, view, projection);
+                BoundingSphere? hitSphere = bullet.getHitSphere();
                 if (!hitSphere.HasValue)
                 {
-                    BoundingBox? hitBox = CancelBullet.getHitBox();
+                    BoundingBox? hitBox = bullet.getHitBox();
                 }
             }
 
@@ -602,7 +602,7 @@ P2BigOffenceRect.Height);
             }
             else if (startgametimer > TimeSpan.Zero)
             {
-                // Seconds + 1 makes the display count 3, 2, 1 instead of 2, 1, 0. With 2.4 s
+                // Seconds + 1 makes the display count 5 down to 1 instead of 4 down to 0. With 2.4 s
                 // remaining, Seconds is 2 and "3" is shown. Only the Seconds component is used, so
                 // times of a minute or more would wrap.
                 spriteBatch.DrawString(ScreenManager.Font, "" + (startgametimer.Seconds + 1), new Vector2(640 - 19, 360 - (ScreenManager.Font.LineSpacing * 2.5f) / 2 - 60), Color.White, 0f, Vector2.Zero, 2.5f, SpriteEffects.None, 0);

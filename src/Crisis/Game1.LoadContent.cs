@@ -382,31 +382,31 @@ namespace Crisis
                     // Each player gets two launchers of the chosen kind, mirrored at local offsets
                     // +200 and -200 on X. Both launchers add their shots to the same per-player
                     // list.
-                    PiercingEquipment Player1Equipment1 = new PiercingEquipment(player1.TranslationMatrix.Translation, player1.GetHpr(), Vector3.One, Player1Equip1model, 200f, Player1EquipBullet1model, AllPlayer1PiercingBullets, player1);
-                    Player1Equipment1.LocalPosOffSet = new Vector3(200f, 0f, 0f);
-                    player1.setEquipment1(Player1Equipment1);
-                    PiercingEquipment Player2Equipment1 = new PiercingEquipment(player1.TranslationMatrix.Translation, player1.GetHpr(), Vector3.One, Player1Equip1model, 200f, Player1EquipBullet1model, AllPlayer1PiercingBullets, player1);
-                    Player2Equipment1.LocalPosOffSet = new Vector3(-200f, 0f, 0f);
-                    player1.setEquipment2(Player2Equipment1);
+                    PiercingEquipment piercing1 = new PiercingEquipment(player1.TranslationMatrix.Translation, player1.GetHpr(), Vector3.One, Player1Equip1model, 200f, Player1EquipBullet1model, AllPlayer1PiercingBullets, player1);
+                    piercing1.LocalPosOffSet = new Vector3(200f, 0f, 0f);
+                    player1.setEquipment1(piercing1);
+                    PiercingEquipment piercing2 = new PiercingEquipment(player1.TranslationMatrix.Translation, player1.GetHpr(), Vector3.One, Player1Equip1model, 200f, Player1EquipBullet1model, AllPlayer1PiercingBullets, player1);
+                    piercing2.LocalPosOffSet = new Vector3(-200f, 0f, 0f);
+                    player1.setEquipment2(piercing2);
                     break;
                 case PlayerEquipment.Equipment2:
                     // Homing launchers are given the opposing ship and a point on the right edge
                     // of the middle sector. Player 2's launchers get the left edge, so each side
                     // aims toward the other.
-                    HomingEquipment Player1Equipment2 = new HomingEquipment(player1.TranslationMatrix.Translation, player1.GetHpr(), Vector3.One, Player1Equip2model, 200f, Player1EquipBullet2model, AllPlayer1HomingBullets, player1, player2, new Vector2(MiddleSector.Right, 0f));
-                    Player1Equipment2.LocalPosOffSet = new Vector3(200f, 0f, 0f);
-                    player1.setEquipment1(Player1Equipment2);
-                    HomingEquipment Player2Equipment2 = new HomingEquipment(player1.TranslationMatrix.Translation, player1.GetHpr(), Vector3.One, Player1Equip2model, 200f, Player1EquipBullet2model, AllPlayer1HomingBullets, player1, player2, new Vector2(MiddleSector.Right, 0f));
-                    Player2Equipment2.LocalPosOffSet = new Vector3(-200f, 0f, 0f);
-                    player1.setEquipment2(Player2Equipment2);
+                    HomingEquipment homing1 = new HomingEquipment(player1.TranslationMatrix.Translation, player1.GetHpr(), Vector3.One, Player1Equip2model, 200f, Player1EquipBullet2model, AllPlayer1HomingBullets, player1, player2, new Vector2(MiddleSector.Right, 0f));
+                    homing1.LocalPosOffSet = new Vector3(200f, 0f, 0f);
+                    player1.setEquipment1(homing1);
+                    HomingEquipment homing2 = new HomingEquipment(player1.TranslationMatrix.Translation, player1.GetHpr(), Vector3.One, Player1Equip2model, 200f, Player1EquipBullet2model, AllPlayer1HomingBullets, player1, player2, new Vector2(MiddleSector.Right, 0f));
+                    homing2.LocalPosOffSet = new Vector3(-200f, 0f, 0f);
+                    player1.setEquipment2(homing2);
                     break;
                 case PlayerEquipment.Equipment3:
-                    CancelingEquipment Player1Equipment3 = new CancelingEquipment(player1.TranslationMatrix.Translation, player1.GetHpr(), Vector3.One, Player1Equip3model, 200f, Player1EquipBullet3model, AllPlayer1CancelBullets, player1);
-                    Player1Equipment3.LocalPosOffSet = new Vector3(200f, 0f, 0f);
-                    player1.setEquipment1(Player1Equipment3);
-                    CancelingEquipment Player2Equipment3 = new CancelingEquipment(player1.TranslationMatrix.Translation, player1.GetHpr(), Vector3.One, Player1Equip3model, 200f, Player1EquipBullet3model, AllPlayer1CancelBullets, player1);
-                    Player2Equipment3.LocalPosOffSet = new Vector3(-200f, 0f, 0f);
-                    player1.setEquipment2(Player2Equipment3);
+                    CancelingEquipment canceling1 = new CancelingEquipment(player1.TranslationMatrix.Translation, player1.GetHpr(), Vector3.One, Player1Equip3model, 200f, Player1EquipBullet3model, AllPlayer1CancelBullets, player1);
+                    canceling1.LocalPosOffSet = new Vector3(200f, 0f, 0f);
+                    player1.setEquipment1(canceling1);
+                    CancelingEquipment canceling2 = new CancelingEquipment(player1.TranslationMatrix.Translation, player1.GetHpr(), Vector3.One, Player1Equip3model, 200f, Player1EquipBullet3model, AllPlayer1CancelBullets, player1);
+                    canceling2.LocalPosOffSet = new Vector3(-200f, 0f, 0f);
+                    player1.setEquipment2(canceling2);
                     break;
                 default:
                     throw new Exception("null");
@@ -416,28 +416,28 @@ namespace Crisis
             switch (Player2Equipment)
             {
                 case PlayerEquipment.Equipment1:
-                    PiercingEquipment Player1Equipment1 = new PiercingEquipment(player2.TranslationMatrix.Translation, player2.GetHpr(), Vector3.One, Player2Equip1model, 200f, Player2EquipBullet1model, AllPlayer2PiercingBullets, player2);
-                    Player1Equipment1.LocalPosOffSet = new Vector3(200f, 0f, 0f);
-                    player2.setEquipment1(Player1Equipment1);
-                    PiercingEquipment Player2Equipment1 = new PiercingEquipment(player2.TranslationMatrix.Translation, player2.GetHpr(), Vector3.One, Player2Equip1model, 200f, Player2EquipBullet1model, AllPlayer2PiercingBullets, player2);
-                    Player2Equipment1.LocalPosOffSet = new Vector3(-200f, 0f, 0f);
-                    player2.setEquipment2(Player2Equipment1);
+                    PiercingEquipment piercing1 = new PiercingEquipment(player2.TranslationMatrix.Translation, player2.GetHpr(), Vector3.One, Player2Equip1model, 200f, Player2EquipBullet1model, AllPlayer2PiercingBullets, player2);
+                    piercing1.LocalPosOffSet = new Vector3(200f, 0f, 0f);
+                    player2.setEquipment1(piercing1);
+                    PiercingEquipment piercing2 = new PiercingEquipment(player2.TranslationMatrix.Translation, player2.GetHpr(), Vector3.One, Player2Equip1model, 200f, Player2EquipBullet1model, AllPlayer2PiercingBullets, player2);
+                    piercing2.LocalPosOffSet = new Vector3(-200f, 0f, 0f);
+                    player2.setEquipment2(piercing2);
                     break;
                 case PlayerEquipment.Equipment2:
-                    HomingEquipment Player1Equipment2 = new HomingEquipment(player2.TranslationMatrix.Translation, player2.GetHpr(), Vector3.One, Player2Equip2model, 200f, Player2EquipBullet2model, AllPlayer2HomingBullets, player2, player1, new Vector2(MiddleSector.Left, 0f));
-                    Player1Equipment2.LocalPosOffSet = new Vector3(200f, 0f, 0f);
-                    player2.setEquipment1(Player1Equipment2);
-                    HomingEquipment Player2Equipment2 = new HomingEquipment(player2.TranslationMatrix.Translation, player2.GetHpr(), Vector3.One, Player2Equip2model, 200f, Player2EquipBullet2model, AllPlayer2HomingBullets, player2, player1, new Vector2(MiddleSector.Left, 0f));
-                    Player2Equipment2.LocalPosOffSet = new Vector3(-200f, 0f, 0f);
-                    player2.setEquipment2(Player2Equipment2);
+                    HomingEquipment homing1 = new HomingEquipment(player2.TranslationMatrix.Translation, player2.GetHpr(), Vector3.One, Player2Equip2model, 200f, Player2EquipBullet2model, AllPlayer2HomingBullets, player2, player1, new Vector2(MiddleSector.Left, 0f));
+                    homing1.LocalPosOffSet = new Vector3(200f, 0f, 0f);
+                    player2.setEquipment1(homing1);
+                    HomingEquipment homing2 = new HomingEquipment(player2.TranslationMatrix.Translation, player2.GetHpr(), Vector3.One, Player2Equip2model, 200f, Player2EquipBullet2model, AllPlayer2HomingBullets, player2, player1, new Vector2(MiddleSector.Left, 0f));
+                    homing2.LocalPosOffSet = new Vector3(-200f, 0f, 0f);
+                    player2.setEquipment2(homing2);
                     break;
                 case PlayerEquipment.Equipment3:
-                    CancelingEquipment Player1Equipment3 = new CancelingEquipment(player2.TranslationMatrix.Translation, player2.GetHpr(), Vector3.One, Player2Equip3model, 200f, Player2EquipBullet3model, AllPlayer2CancelBullets, player2);
-                    Player1Equipment3.LocalPosOffSet = new Vector3(200f, 0f, 0f);
-                    player2.setEquipment1(Player1Equipment3);
-                    Player1Equipment3 = new CancelingEquipment(player2.TranslationMatrix.Translation, player2.GetHpr(), Vector3.One, Player2Equip3model, 200f, Player2EquipBullet3model, AllPlayer2CancelBullets, player2);
-                    Player1Equipment3.LocalPosOffSet = new Vector3(-200f, 0f, 0f);
-                    player2.setEquipment2(Player1Equipment3);
+                    CancelingEquipment canceling1 = new CancelingEquipment(player2.TranslationMatrix.Translation, player2.GetHpr(), Vector3.One, Player2Equip3model, 200f, Player2EquipBullet3model, AllPlayer2CancelBullets, player2);
+                    canceling1.LocalPosOffSet = new Vector3(200f, 0f, 0f);
+                    player2.setEquipment1(canceling1);
+                    canceling1 = new CancelingEquipment(player2.TranslationMatrix.Translation, player2.GetHpr(), Vector3.One, Player2Equip3model, 200f, Player2EquipBullet3model, AllPlayer2CancelBullets, player2);
+                    canceling1.LocalPosOffSet = new Vector3(-200f, 0f, 0f);
+                    player2.setEquipment2(canceling1);
                     break;
                 default:
                     throw new Exception("null");

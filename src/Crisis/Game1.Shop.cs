@@ -74,8 +74,8 @@ namespace Crisis
         /// Width = 2000, the left half starts at 4000, the right half at 5000, and both are 1000
         /// wide.
         /// </summary>
-        public static Rectangle LeftMobSector = new Rectangle(MiddleSector.Center.X - MiddleSector.Width / 2, 0, MiddleSector.Width / 2, 5625);
-        public static Rectangle RightMobSector = new Rectangle(MiddleSector.Center.X, 0, MiddleSector.Width / 2, 5625);
+        public static Rectangle LeftMobSector = new Rectangle(MiddleSector.Center.X - MiddleSector.Width / 2, 0, MiddleSector.Width / 2, GameBounds.Height);
+        public static Rectangle RightMobSector = new Rectangle(MiddleSector.Center.X, 0, MiddleSector.Width / 2, GameBounds.Height);
 
         /// <summary>
         /// Static, so it outlives this screen; it is emptied when the match is left for the main

@@ -139,17 +139,16 @@ namespace Crisis
 			
 			if(MobSpawnTimer.HasCounterHit())
 			{
-			    int Temp=0;
+			    int difficulty=0;
 			    // Each player's crisis is divided into steps of 0.2 and the fraction is truncated.
 			    // For example, a crisis of 0.9 gives 4 and 0.5 gives 2.
-			    Temp +=(int)(player1.getCrisis()/0.2f);
-			    Temp +=(int)(player2.getCrisis()/0.2f);
+			    difficulty +=(int)(player1.getCrisis()/0.2f);
+			    difficulty +=(int)(player2.getCrisis()/0.2f);
 				// The combined level is the sum of both players' steps, so the pressure on either
 				// side raises the wave for both. With 0.9 and 0.5 the level is 6.
-				int Difficalty = Temp;
 				// Each level picks a fixed set of mob types, and higher levels are not strictly
 				// supersets of lower ones. Level 5, for example, spawns MobType2 but no MobType1.
-				switch(Difficalty)
+				switch(difficulty)
 				{
 					  case 8:
                      {
@@ -221,14 +220,14 @@ namespace Crisis
         {
             // The flag starts true and is ANDed with every drone's IsAlive. It ends false as soon
             // as any drone is down, and stays true when every drone is alive or the list is empty.
-            bool IsNotAlive = true;
+            bool allalive = true;
             if (player == 1)
             {
                 foreach (FrontDrones Drone in Player1FrontDrones)
-                    IsNotAlive &= Drone.IsAlive();
+                    allalive &= Drone.IsAlive();
                 // A purchase only happens when at least one front drone is down. It then restores
                 // the whole group for one price.
-                if (IsNotAlive==false)
+                if (allalive==false)
                 {
                     // Money is only deducted when the balance covers the full price, so a balance
                     // can never go negative here.
@@ -244,8 +243,8 @@ namespace Crisis
             else
             {
                 foreach (FrontDrones Drone in Player2FrontDrones)
-                    IsNotAlive &= Drone.IsAlive();
-                if (IsNotAlive == false)
+                    allalive &= Drone.IsAlive();
+                if (allalive == false)
                 {
                     if (Player2Money >= ShopItemPrice[ShopItemList.FrontDrone])
                     {
@@ -262,12 +261,12 @@ namespace Crisis
         /// </summary>
         public void BuyRestoreCircleDrone(int player)
         {
-                bool IsNotAlive=true;
+                bool allalive=true;
                 if (player == 1)
                 {
                     foreach (CircleDrones Drone in Player1CircleDrone)
-                        IsNotAlive &= Drone.IsAlive();
-                    if (IsNotAlive==false && Player1Money >= ShopItemPrice[ShopItemList.CircleDrone])
+                        allalive &= Drone.IsAlive();
+                    if (allalive==false && Player1Money >= ShopItemPrice[ShopItemList.CircleDrone])
                     {
                         Player1Money -= ShopItemPrice[ShopItemList.CircleDrone];
                         foreach (CircleDrones Drone in Player1CircleDrone)
@@ -278,8 +277,8 @@ namespace Crisis
                 else
                 {
                     foreach (CircleDrones Drone in Player2CircleDrone)
-                        IsNotAlive &= Drone.IsAlive();
-                    if (IsNotAlive==false && Player2Money >= ShopItemPrice[ShopItemList.CircleDrone])
+                        allalive &= Drone.IsAlive();
+                    if (allalive==false && Player2Money >= ShopItemPrice[ShopItemList.CircleDrone])
                     {
                         Player2Money -= ShopItemPrice[ShopItemList.CircleDrone];
                         foreach (CircleDrones Drone in Player2CircleDrone)
@@ -291,12 +290,12 @@ namespace Crisis
         {
 			    // Uses the same all-alive test as BuyRestoreFrontDrone: nothing is bought unless
 			    // at least one triangle drone is down.
-			    bool IsNotAlive=true;
+			    bool allalive=true;
                 if (player == 1)
                 {
                     foreach (TriangleDrones Drone in Player1TriangleDrone)
-                        IsNotAlive &= Drone.IsAlive();
-                    if (IsNotAlive==false)
+                        allalive &= Drone.IsAlive();
+                    if (allalive==false)
                     {
                         if (Player1Money >= ShopItemPrice[ShopItemList.TriangleDrone])
                         {
@@ -309,8 +308,8 @@ namespace Crisis
                 else
                 {
                     foreach (TriangleDrones Drone in Player2TriangleDrone)
-                        IsNotAlive &= Drone.IsAlive();
-                    if (IsNotAlive==false)
+                        allalive &= Drone.IsAlive();
+                    if (allalive==false)
                     {
                         if (Player2Money >= ShopItemPrice[ShopItemList.TriangleDrone])
                         {
@@ -325,12 +324,12 @@ namespace Crisis
         {
 			    // Checks the four front towers together. One destroyed tower is enough to allow a
 			    // purchase, and the purchase restores all four.
-			    bool IsNotAlive=true;
+			    bool allalive=true;
                 if (player == 1)
                 {
                     foreach (Tower FrontTower in AllPlayer1FrontTowers)
-                        IsNotAlive &= FrontTower.IsAlive();
-                    if (IsNotAlive==false)
+                        allalive &= FrontTower.IsAlive();
+                    if (allalive==false)
                     {
                         if (Player1Money >= ShopItemPrice[ShopItemList.FrontTower])
                         {
@@ -343,8 +342,8 @@ namespace Crisis
                 else
                 {
                     foreach (Tower FrontTower in AllPlayer2FrontTowers)
-                        IsNotAlive &= FrontTower.IsAlive();
-                    if (IsNotAlive==false)
+                        allalive &= FrontTower.IsAlive();
+                    if (allalive==false)
                     {
                         if (Player2Money >= ShopItemPrice[ShopItemList.FrontTower])
                         {
@@ -359,12 +358,12 @@ namespace Crisis
         {
             // Rear pods follow the same rule: at least one pod must be down before the player is
             // charged.
-            bool IsNotAlive = true;
+            bool allalive = true;
             if (player == 1)
             {
                 foreach (RearPod Drone in Player1RearPods)
-                    IsNotAlive &= Drone.IsAlive();
-                if (IsNotAlive==false)
+                    allalive &= Drone.IsAlive();
+                if (allalive==false)
                 {
                     if (Player1Money >= ShopItemPrice[ShopItemList.RearPod])
                     {
@@ -377,8 +376,8 @@ namespace Crisis
             else
             {
                 foreach (RearPod Drone in Player2RearPods)
-                    IsNotAlive &= Drone.IsAlive();
-                if (IsNotAlive==false)
+                    allalive &= Drone.IsAlive();
+                if (allalive==false)
                 {
                     if (Player2Money >= ShopItemPrice[ShopItemList.RearPod])
                     {
@@ -393,12 +392,12 @@ namespace Crisis
         {
 			    // The back towers are checked and restored as one group, just like the front
 			    // towers.
-			    bool IsNotAlive=true;
+			    bool allalive=true;
                 if (player == 1)
                 {
                     foreach (Tower BackTower in AllPlayer1BackTowers)
-                        IsNotAlive &= BackTower.IsAlive();
-                    if (IsNotAlive==false)
+                        allalive &= BackTower.IsAlive();
+                    if (allalive==false)
                     {
                         if (Player1Money >= ShopItemPrice[ShopItemList.BackTower])
                         {
@@ -411,8 +410,8 @@ namespace Crisis
                 else
                 {
                     foreach (Tower BackTower in AllPlayer2BackTowers)
-                        IsNotAlive &= BackTower.IsAlive();
-                    if (IsNotAlive==false)
+                        allalive &= BackTower.IsAlive();
+                    if (allalive==false)
                     {
                         if (Player2Money >= ShopItemPrice[ShopItemList.BackTower])
                         {
@@ -427,12 +426,12 @@ namespace Crisis
         {
 			    // Side drones use the same all-alive test. An empty side drone list never allows a
 			    // purchase.
-			    bool IsNotAlive=true;
+			    bool allalive=true;
                 if (player == 1)
                 {
                     foreach (SideDrones Drone in Player1SideDrones)
-                        IsNotAlive &= Drone.IsAlive();
-                    if (IsNotAlive==false)
+                        allalive &= Drone.IsAlive();
+                    if (allalive==false)
                     {
                         if (Player1Money >= ShopItemPrice[ShopItemList.SideDrone])
                         {
@@ -445,8 +444,8 @@ namespace Crisis
                 else
                 {
                     foreach (SideDrones Drone in Player2SideDrones)
-                        IsNotAlive &= Drone.IsAlive();
-                    if (IsNotAlive==false)
+                        allalive &= Drone.IsAlive();
+                    if (allalive==false)
                     {
                         if (Player2Money >= ShopItemPrice[ShopItemList.SideDrone])
                         {
@@ -461,12 +460,12 @@ namespace Crisis
         {
 			    // Line drones use the same all-alive test. An empty line drone list never allows a
 			    // purchase.
-			    bool IsNotAlive=true;
+			    bool allalive=true;
                 if (player == 1)
                 {
                     foreach (LineDrones Drone in Player1LineDrones)
-                        IsNotAlive &= Drone.IsAlive();
-                    if (IsNotAlive==false)
+                        allalive &= Drone.IsAlive();
+                    if (allalive==false)
                     {
                         if (Player1Money >= ShopItemPrice[ShopItemList.LineDrone])
                         {
@@ -480,8 +479,8 @@ namespace Crisis
                 else
                 {
                     foreach (LineDrones Drone in Player2LineDrones)
-                        IsNotAlive &= Drone.IsAlive();
-                    if (IsNotAlive==false)
+                        allalive &= Drone.IsAlive();
+                    if (allalive==false)
                     {
                         if (Player2Money >= ShopItemPrice[ShopItemList.LineDrone])
                         {
@@ -492,6 +491,6 @@ namespace Crisis
                     }
                 }
         }
-        #endregion EMethod for Player Menu
+        #endregion Method for Player Menu
 	}
 }

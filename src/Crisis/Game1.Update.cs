@@ -65,8 +65,8 @@ namespace Crisis
                 {
                     // The countdown uses the raw elapsed time, so gametimefactor never stretches
                     // or shrinks it. The timer can go below zero by up to one frame. This branch
-                    // has just locked shooting, so shooting unlocks on the next update. A 3 second
-                    // timer at 60 updates per second lasts about 180 frames.
+                    // has just locked shooting, so shooting unlocks on the next update. The 5 second
+                    // timer at 60 updates per second lasts about 300 frames.
                     startgametimer -= (gameTime.ElapsedGameTime);
                     player1.CanMove = true;
                     player2.CanMove = true;
@@ -160,38 +160,38 @@ namespace Crisis
 
                 // Helper ships ram mobs: on contact, both take 999 damage. Dead helper ships stay
                 // in the list and are skipped through IsAlive, both here and in the bullet loops.
-                foreach (Ship shippp in AllPlayer1NPCShips)
+                foreach (Ship NPCship in AllPlayer1NPCShips)
                 {
-                    shippp.Update(newGameTime);
+                    NPCship.Update(newGameTime);
 
-                    if (shippp.IsAlive())
+                    if (NPCship.IsAlive())
                     {
                         for (int j = 0; j < AllMobs.Count; j++)
                         {
-                            testsphere = shippp.getHitSphere();
+                            testsphere = NPCship.getHitSphere();
                             if (testsphere.Intersects(AllMobs[j].getHitSphere()))
                             {
                                 // A mob touching several helper ships in one frame takes 999 from
                                 // each of them.
-                                shippp.dmgHP(999);
+                                NPCship.dmgHP(999);
                                 AllMobs[j].dmgHP(999);
                             }
                         }
                     }
                 }
 
-                foreach (Ship shippp in AllPlayer2NPCShips)
+                foreach (Ship NPCship in AllPlayer2NPCShips)
                 {
-                    shippp.Update(newGameTime);
+                    NPCship.Update(newGameTime);
 
-                    if (shippp.IsAlive())
+                    if (NPCship.IsAlive())
                     {
                         for (int j = 0; j < AllMobs.Count; j++)
                         {
-                            testsphere = shippp.getHitSphere();
+                            testsphere = NPCship.getHitSphere();
                             if (testsphere.Intersects(AllMobs[j].getHitSphere()))
                             {
-                                shippp.dmgHP(999);
+                                NPCship.dmgHP(999);
                                 AllMobs[j].dmgHP(999);
                             }
                         }
@@ -567,7 +567,7 @@ namespace Crisis
                                     {
                                         // A destroyed helper ship pays 5 times Player2scoremulti,
                                         // for example 10 at multiplier 2.
-                                        Player2Money += 5 * Player2scoremulti;;
+                                        Player2Money += 5 * Player2scoremulti;
                                     }
                                     break;
                                 }
@@ -932,7 +932,7 @@ namespace Crisis
                                     AllPlayer2NPCShips[i].dmgHP(AllPlayer1HomingBullets[j].getDmg());
                                     if (AllPlayer2NPCShips[i].IsAlive() == false)
                                     {
-                                        Player1Money += 5 * Player1scoremulti;;
+                                        Player1Money += 5 * Player1scoremulti;
                                     }
                                     break;
                                 }
@@ -1181,7 +1181,7 @@ namespace Crisis
                                         AllPlayer2NPCShips[i].dmgHP(AllPlayer1CancelBullets[j].getDmg());
                                         if (AllPlayer2NPCShips[i].IsAlive() == false)
                                         {
-                                            Player1Money += 5 * Player1scoremulti;;
+                                            Player1Money += 5 * Player1scoremulti;
                                         }
                                         break;
                                     }
@@ -1335,7 +1335,7 @@ namespace Crisis
                                         {
                                             // A helper ship destroyed here pays 5 times
                                             // Player2scoremulti.
-                                            Player2Money += 5 * Player2scoremulti;;
+                                            Player2Money += 5 * Player2scoremulti;
                                         }
                                     }
                                     break;
@@ -1501,7 +1501,7 @@ namespace Crisis
                                     if (AllPlayer1NPCShips[i].IsAlive() == false)
                                     {
                                         // A destroyed helper ship pays 5 times Player2scoremulti.
-                                        Player2Money += 5 * Player2scoremulti;;
+                                        Player2Money += 5 * Player2scoremulti;
                                     }
                                     break;
                                 }
@@ -1746,7 +1746,7 @@ namespace Crisis
                                         {
                                             // A destroyed helper ship pays 5 times
                                             // Player2scoremulti.
-                                            Player2Money += 5 * Player2scoremulti;;
+                                            Player2Money += 5 * Player2scoremulti;
                                         }
                                         break;
                                     }

@@ -330,7 +330,7 @@ namespace Crisis {
 		ParticleSystemManager ParticleManager = new ParticleSystemManager();
 
 
-		#region engine specifiec test variables
+		#region engine specific test variables
 		BoundingBox testbox;
 		BoundingSphere testsphere;
 
