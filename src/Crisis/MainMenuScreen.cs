@@ -104,10 +104,10 @@ namespace Crisis
             Random r = new Random();
             // Random.Next excludes its upper bound, so with one sphere model this is always index
             // 0.
-            int ssm = r.Next(0, MainMenuSphereModelList.Count);
+            int sphereIndex = r.Next(0, MainMenuSphereModelList.Count);
 
 
-            MainMenuSphere = new GameObject(new Vector3(5000, 0, 2812.5f), new Vector3(0, MathHelper.ToRadians(90), 0), new Vector3(100, 100, 100), MainMenuSphereModelList[ssm], null, ShaderUse.Basic);
+            MainMenuSphere = new GameObject(new Vector3(5000, 0, 2812.5f), new Vector3(0, MathHelper.ToRadians(90), 0), new Vector3(100, 100, 100), MainMenuSphereModelList[sphereIndex], null, ShaderUse.Basic);
 
             PlayerShipsModel.Add(content.Load<Model>("Game/player/Ship1_Red"));
             PlayerShipsModel.Add(content.Load<Model>("Game/player/Ship2_Red"));
@@ -356,8 +356,8 @@ namespace Crisis
             // Each call creates a new clock-seeded Random, so calls close together can get the
             // same seed and pick the same ship.
             Random r = new Random();
-            int sdo = r.Next(0, PlayerShipsModel.Count);
-            ShipDisplayObject.SetModel(PlayerShipsModel[sdo]);
+            int shipIndex = r.Next(0, PlayerShipsModel.Count);
+            ShipDisplayObject.SetModel(PlayerShipsModel[shipIndex]);
         }
 
         void PlayGameMenuEntrySelected(object sender, PlayerIndexEventArgs e)

@@ -9,16 +9,16 @@ using Microsoft.Xna.Framework.Input;
 namespace Crisis
 {
     /// <summary>
-    /// Base class for screens that contain a menu of options. It supports
-    /// up to four menu entries, controlled by players one through four.
+    /// Base class for screens that contain a menu of options. It can be
+    /// controlled by players one through four.
     /// </summary>
     abstract class MenuScreen : GameScreen
     {
         #region Fields
 
         // Input configuration
-        protected InputAction menuNext;
-        protected InputAction menuPrev;
+        protected InputAction menuUp;
+        protected InputAction menuDown;
         protected InputAction menuSelect;
         protected InputAction menuCancel;
 
@@ -38,13 +38,13 @@ namespace Crisis
         /// CanLeftStickUp and CanLeftStickDown block further moves until that stick returns to
         /// centre, so holding the stick moves the selection once.
         /// </summary>
-        private bool[] LeftStickUp = new bool[4];
-        private bool[] LeftStickDown = new bool[4];
+        private bool[] LeftStickUp = new bool[InputState.MaxInputs];
+        private bool[] LeftStickDown = new bool[InputState.MaxInputs];
 
-        private bool[] CanLeftStickUp = new bool[4];
-        private bool[] CanLeftStickDown = new bool[4];
+        private bool[] CanLeftStickUp = new bool[InputState.MaxInputs];
+        private bool[] CanLeftStickDown = new bool[InputState.MaxInputs];
 
-        Vector2[] linput = new Vector2[4];
+        Vector2[] linput = new Vector2[InputState.MaxInputs];
         #endregion
 
         #region Properties
@@ -73,11 +73,11 @@ namespace Crisis
             TransitionOnTime = TimeSpan.FromSeconds(0.5);
             TransitionOffTime = TimeSpan.FromSeconds(0.5);
 
-            menuNext = new InputAction(
+            menuUp = new InputAction(
                 new Buttons[] { Buttons.DPadUp },
                 new Keys[] { Keys.Up },
                 true);
-            menuPrev = new InputAction(
+            menuDown = new InputAction(
                 new Buttons[] { Buttons.DPadDown },
                 new Keys[] { Keys.Down },
                 true);
@@ -104,7 +104,7 @@ namespace Crisis
         {
             #region new inputs
             // Polls all four pads whatever ControllingPlayer is.
-            for (int i = 0; i < 4; i++)
+            for (int i = 0; i < InputState.MaxInputs; i++)
             {
                 linput[i] = Vector2.Zero;
                 // A stick pushed up is positive Y, so it lands in the Y > 0 branch and moves to
@@ -159,9 +159,8 @@ namespace Crisis
             }
             #endregion
             PlayerIndex playerIndex;
-            // menuPrev is bound to Down, so it moves to the next index and wraps to 0. menuNext,
-            // bound to Up, moves to the previous one.
-            if (menuPrev.CheckInputPress(input, ControllingPlayer, out playerIndex))
+            // menuDown moves to the next index and wraps to 0; menuUp moves to the previous one.
+            if (menuDown.CheckInputPress(input, ControllingPlayer, out playerIndex))
             {
                 selectedEntry++;
 
@@ -176,7 +175,7 @@ namespace Crisis
                     effect.Play();
                 }
             }
-            if (menuNext.CheckInputPress(input, ControllingPlayer, out playerIndex))
+            if (menuUp.CheckInputPress(input, ControllingPlayer, out playerIndex))
             {
                 selectedEntry--;
 

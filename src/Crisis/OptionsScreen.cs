@@ -31,7 +31,7 @@ namespace Crisis
         List<Model> PlayerEquipmentsModel = new List<Model>();
         #endregion
 
-        #region StarCapisDraw
+        #region Display Object Path
         SpaceScene currentspacescene;
         Boolean isnewscene;
         Vector3 StartPos;

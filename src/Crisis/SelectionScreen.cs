@@ -39,10 +39,10 @@ namespace Crisis
         #region Local Fields
 
         float StickDeadZone = 0.25f;
-        bool[] LeftStickLeft = new bool[4];
-        bool[] LeftStickRight = new bool[4];
-        bool[] CanLeftStickLeft = new bool[4];
-        bool[] CanLeftStickRight = new bool[4];
+        bool[] LeftStickLeft = new bool[InputState.MaxInputs];
+        bool[] LeftStickRight = new bool[InputState.MaxInputs];
+        bool[] CanLeftStickLeft = new bool[InputState.MaxInputs];
+        bool[] CanLeftStickRight = new bool[InputState.MaxInputs];
 
         ContentManager content;
         //Draw 2d and 3d objects
@@ -51,7 +51,7 @@ namespace Crisis
         //check what mode both player are in
         SelectionMode Player1SelectMode = SelectionMode.ControllerSelect;
         SelectionMode Player2SelectMode = SelectionMode.ControllerSelect;
-        Vector2[] linput = new Vector2[4];
+        Vector2[] linput = new Vector2[InputState.MaxInputs];
 
         //check which selection box is selected by player
         int Player1SelectedBoxNo = -1;
@@ -159,7 +159,6 @@ namespace Crisis
         BasicCamera GameCamera;
 
         //hyperspace on background
-        Texture2D hyperspaceTex;
 
         GameObject Player1ShipDisplay;
         GameObject Player1Equipment1Display;
@@ -175,7 +174,7 @@ namespace Crisis
         bool TriggerLoadingTransition = false;
 
         //Thread
-        bool StartBackgroundThread = false;
+        bool backgroundThreadStarted = false;
         GameTime loadStartTime;
         Thread backgroundThread = null;
         EventWaitHandle backgroundThreadExit = null;
@@ -300,8 +299,7 @@ namespace Crisis
                     slot = "00" + i;
                 else
                     slot = "0" + i;
-                hyperspaceTex = content.Load<Texture2D>("Hyperspace/hyperspace" + slot);
-                hyperspaceArray[i] = hyperspaceTex;
+                hyperspaceArray[i] = content.Load<Texture2D>("Hyperspace/hyperspace" + slot);
 
             }
 
@@ -314,11 +312,10 @@ namespace Crisis
                     slot = "0" + i + "%";
                 else
                     slot = i + "%";
-                hyperspaceTex = content.Load<Texture2D>("Hyperspace/hyperspace~" + slot);
                 // The percent frames go to slots 20..120, so frame "~00%" overwrites slot 20
                 // loaded by the first loop; 121 slots hold 21 numbered frames plus 101 percent
                 // frames less that one overlap.
-                hyperspaceArray[i + 20] = hyperspaceTex;
+                hyperspaceArray[i + 20] = content.Load<Texture2D>("Hyperspace/hyperspace~" + slot);
 
             }
 
@@ -571,9 +568,9 @@ namespace Crisis
             {
                 //fade to game screen with selected player pick and ship
                 if (gamedifficulty == 1)
-                    StartHyperSpaceTranstitionLoad(new Game1((PlayerIndex)Player1GamePadIndex, (PlayerIndex)Player2GamePadIndex, Player1ShipSelect, Player1EquipmentSelect - 3, Player2ShipSelect, Player2EquipmentSelect - 3), gameTime);
+                    StartHyperspaceTransitionLoad(new Game1((PlayerIndex)Player1GamePadIndex, (PlayerIndex)Player2GamePadIndex, Player1ShipSelect, Player1EquipmentSelect - 3, Player2ShipSelect, Player2EquipmentSelect - 3), gameTime);
                 else if (gamedifficulty == 2)
-                    StartHyperSpaceTranstitionLoad(new Game2((PlayerIndex)Player1GamePadIndex, (PlayerIndex)Player2GamePadIndex, Player1ShipSelect, Player1EquipmentSelect - 3, Player2ShipSelect, Player2EquipmentSelect - 3), gameTime);
+                    StartHyperspaceTransitionLoad(new Game2((PlayerIndex)Player1GamePadIndex, (PlayerIndex)Player2GamePadIndex, Player1ShipSelect, Player1EquipmentSelect - 3, Player2ShipSelect, Player2EquipmentSelect - 3), gameTime);
             }
 
             if (ScreenManager.IsMusicOn)
@@ -608,7 +605,7 @@ namespace Crisis
         {
             #region Left Stick
             //prevent multiple left input when 1 controller release
-            for (int i = 0; i < 4; i++)
+            for (int i = 0; i < InputState.MaxInputs; i++)
             {
                 // Rebuilt fresh each frame from the current stick, with the sign flipped, so
                 // pushing right gives negative X.
@@ -1017,7 +1014,7 @@ namespace Crisis
 
         private void DrawUI()
         {
-            if (StartBackgroundThread)
+            if (backgroundThreadStarted)
             {
                 //go through every hyperspace image in the array when transition thread start
                 if (currhyperspace <= 119)
@@ -1095,7 +1092,7 @@ namespace Crisis
         void DrawGameScene(GameTime gameTime, Viewport viewport, Matrix view, Matrix projection)
         {
             //store away the old viewports
-            Viewport oldPrimary = ScreenManager.GraphicsDevice.Viewport;
+            Viewport oldViewport = ScreenManager.GraphicsDevice.Viewport;
 
             //Change to the Game's Viewport
             ScreenManager.GraphicsDevice.Viewport = viewport;
@@ -1109,7 +1106,7 @@ namespace Crisis
             Player2Equipment2Display.Draw(gameTime, view, projection);
 
             //Revert to the old viewports
-            ScreenManager.GraphicsDevice.Viewport = oldPrimary;
+            ScreenManager.GraphicsDevice.Viewport = oldViewport;
         }
 
         //set up viewport and camera
@@ -1171,10 +1168,8 @@ namespace Crisis
                                                           Stopwatch.Frequency);
             // Total time is the frame's start time plus this one step only, not the sum of all
             // steps, so TotalGameTime stays near loadStartTime on every background frame.
-            GameTime newTime = new GameTime(loadStartTime.TotalGameTime + elapsedRealTime,
+            return new GameTime(loadStartTime.TotalGameTime + elapsedRealTime,
                                             elapsedRealTime);
-
-            return newTime;
         }
 
         //Draw Background Animation on Run Thread
@@ -1201,7 +1196,7 @@ namespace Crisis
         }
 
         //Transition, Hyperspace
-        void StartHyperSpaceTranstitionLoad(GameScreen game, GameTime gameTime)
+        void StartHyperspaceTransitionLoad(GameScreen game, GameTime gameTime)
         {
 
             #region Transition Thread
@@ -1216,7 +1211,7 @@ namespace Crisis
                 backgroundThread.Start();
                 // Set after the thread starts so DrawUI begins cycling the hyperspace frames while
                 // the match screen is being added.
-                StartBackgroundThread = true;
+                backgroundThreadStarted = true;
             }
 
             //Remove all previous Screens.
@@ -1227,7 +1222,7 @@ namespace Crisis
             ScreenManager.AddScreen(game, ControllingPlayer);
 
 
-            //Firstly, signal and wat for the thread to exit
+            //Firstly, signal and wait for the thread to exit
             if (backgroundThread != null)
             {
                 // Set must come before Join, otherwise Join waits on a loop that never ends.
