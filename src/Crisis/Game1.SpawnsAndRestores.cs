@@ -22,35 +22,35 @@ namespace Crisis
         /// </summary>
         private void SpawnStartShield()
         {
-            // Every shield receives the same Center point, (50, 0, 380).
-            Vector3 Center = new Vector3(50, 0, 380);
+            // Every shield receives the same hit-box size, (50, 0, 380).
+            Vector3 shieldSize = new Vector3(50, 0, 380);
             // Shields are spaced along Z in steps of 135 * 5 * 0.75 = 506.25, so the eleven
             // shields run from Z 0 to Z 5062.5.
-            AllPlayer1Shields.Add(new Shield(new Vector3(LeftSector.Center.X +2000, 100, 0), new Vector3(MathHelper.ToRadians(-90), 0, 0), Vector3.One, Player1ShieldSilverRedmodel, Center, 2));
-			AllPlayer1Shields.Add(new Shield(new Vector3(LeftSector.Center.X +2000, 100, 135 * 5 * 0.75f), new Vector3(MathHelper.ToRadians(-90), 0, 0), Vector3.One, Player1ShieldSilverRedmodel, Center, 2));
-			AllPlayer1Shields.Add(new Shield(new Vector3(LeftSector.Center.X +2000, 100, 135 * 5 * 2 * 0.75f), new Vector3(MathHelper.ToRadians(-90), 0, 0), Vector3.One, Player1ShieldSilverRedmodel, Center, 2));
-			AllPlayer1Shields.Add(new Shield(new Vector3(LeftSector.Center.X +2000, 100, 135 * 5 * 3 * 0.75f), new Vector3(MathHelper.ToRadians(-90), 0, 0), Vector3.One, Player1ShieldSilverRedmodel, Center, 2));
-			AllPlayer1Shields.Add(new Shield(new Vector3(LeftSector.Center.X +2000, 100, 135 * 5 * 4 * 0.75f), new Vector3(MathHelper.ToRadians(-90), 0, 0), Vector3.One, Player1ShieldSilverRedmodel, Center, 2));
-			AllPlayer1Shields.Add(new Shield(new Vector3(LeftSector.Center.X +2000, 100, 135 * 5 * 5 * 0.75f), new Vector3(MathHelper.ToRadians(-90), 0, 0), Vector3.One, Player1ShieldSilverRedmodel, Center, 2));
-			AllPlayer1Shields.Add(new Shield(new Vector3(LeftSector.Center.X +2000, 100, 135 * 5 * 6* 0.75f), new Vector3(MathHelper.ToRadians(-90), 0, 0), Vector3.One, Player1ShieldSilverRedmodel, Center, 2));
-			AllPlayer1Shields.Add(new Shield(new Vector3(LeftSector.Center.X +2000, 100, 135 * 5 * 7 * 0.75f), new Vector3(MathHelper.ToRadians(-90), 0, 0), Vector3.One, Player1ShieldSilverRedmodel, Center, 2));
-			AllPlayer1Shields.Add(new Shield(new Vector3(LeftSector.Center.X +2000, 100, 135 * 5 * 8 * 0.75f), new Vector3(MathHelper.ToRadians(-90), 0, 0), Vector3.One, Player1ShieldSilverRedmodel, Center, 2));
-			AllPlayer1Shields.Add(new Shield(new Vector3(LeftSector.Center.X +2000, 100, 135 * 5 * 9 * 0.75f), new Vector3(MathHelper.ToRadians(-90), 0, 0), Vector3.One, Player1ShieldSilverRedmodel, Center, 2));
-			AllPlayer1Shields.Add(new Shield(new Vector3(LeftSector.Center.X +2000, 100, 135 * 5 * 10 * 0.75f), new Vector3(MathHelper.ToRadians(-90), 0, 0), Vector3.One, Player1ShieldSilverRedmodel, Center, 2));
+            AllPlayer1Shields.Add(new Shield(new Vector3(LeftSector.Center.X +2000, 100, 0), new Vector3(MathHelper.ToRadians(-90), 0, 0), Vector3.One, Player1ShieldSilverRedmodel, shieldSize, 2));
+			AllPlayer1Shields.Add(new Shield(new Vector3(LeftSector.Center.X +2000, 100, 135 * 5 * 0.75f), new Vector3(MathHelper.ToRadians(-90), 0, 0), Vector3.One, Player1ShieldSilverRedmodel, shieldSize, 2));
+			AllPlayer1Shields.Add(new Shield(new Vector3(LeftSector.Center.X +2000, 100, 135 * 5 * 2 * 0.75f), new Vector3(MathHelper.ToRadians(-90), 0, 0), Vector3.One, Player1ShieldSilverRedmodel, shieldSize, 2));
+			AllPlayer1Shields.Add(new Shield(new Vector3(LeftSector.Center.X +2000, 100, 135 * 5 * 3 * 0.75f), new Vector3(MathHelper.ToRadians(-90), 0, 0), Vector3.One, Player1ShieldSilverRedmodel, shieldSize, 2));
+			AllPlayer1Shields.Add(new Shield(new Vector3(LeftSector.Center.X +2000, 100, 135 * 5 * 4 * 0.75f), new Vector3(MathHelper.ToRadians(-90), 0, 0), Vector3.One, Player1ShieldSilverRedmodel, shieldSize, 2));
+			AllPlayer1Shields.Add(new Shield(new Vector3(LeftSector.Center.X +2000, 100, 135 * 5 * 5 * 0.75f), new Vector3(MathHelper.ToRadians(-90), 0, 0), Vector3.One, Player1ShieldSilverRedmodel, shieldSize, 2));
+			AllPlayer1Shields.Add(new Shield(new Vector3(LeftSector.Center.X +2000, 100, 135 * 5 * 6* 0.75f), new Vector3(MathHelper.ToRadians(-90), 0, 0), Vector3.One, Player1ShieldSilverRedmodel, shieldSize, 2));
+			AllPlayer1Shields.Add(new Shield(new Vector3(LeftSector.Center.X +2000, 100, 135 * 5 * 7 * 0.75f), new Vector3(MathHelper.ToRadians(-90), 0, 0), Vector3.One, Player1ShieldSilverRedmodel, shieldSize, 2));
+			AllPlayer1Shields.Add(new Shield(new Vector3(LeftSector.Center.X +2000, 100, 135 * 5 * 8 * 0.75f), new Vector3(MathHelper.ToRadians(-90), 0, 0), Vector3.One, Player1ShieldSilverRedmodel, shieldSize, 2));
+			AllPlayer1Shields.Add(new Shield(new Vector3(LeftSector.Center.X +2000, 100, 135 * 5 * 9 * 0.75f), new Vector3(MathHelper.ToRadians(-90), 0, 0), Vector3.One, Player1ShieldSilverRedmodel, shieldSize, 2));
+			AllPlayer1Shields.Add(new Shield(new Vector3(LeftSector.Center.X +2000, 100, 135 * 5 * 10 * 0.75f), new Vector3(MathHelper.ToRadians(-90), 0, 0), Vector3.One, Player1ShieldSilverRedmodel, shieldSize, 2));
 			
 			// Player 2's wall mirrors player 1's: the same Z steps, an opposite X offset and the
 			// opposite rotation.
-			AllPlayer2Shields.Add(new Shield(new Vector3(RightSector.Center.X - 2000, 100, 0), new Vector3(MathHelper.ToRadians(90), 0, 0), Vector3.One, Player2ShieldSilverBluemodel, Center, 2));
-			AllPlayer2Shields.Add(new Shield(new Vector3(RightSector.Center.X - 2000, 100, 135 * 5 * 0.75f), new Vector3(MathHelper.ToRadians(90), 0, 0), Vector3.One, Player2ShieldSilverBluemodel, Center, 2));
-			AllPlayer2Shields.Add(new Shield(new Vector3(RightSector.Center.X - 2000, 100, 135 * 5 * 2 * 0.75f), new Vector3(MathHelper.ToRadians(90), 0, 0), Vector3.One, Player2ShieldSilverBluemodel, Center, 2));
-			AllPlayer2Shields.Add(new Shield(new Vector3(RightSector.Center.X - 2000, 100, 135 * 5 * 3 * 0.75f), new Vector3(MathHelper.ToRadians(90), 0, 0), Vector3.One, Player2ShieldSilverBluemodel, Center, 2));
-			AllPlayer2Shields.Add(new Shield(new Vector3(RightSector.Center.X - 2000, 100, 135 * 5 * 4 * 0.75f), new Vector3(MathHelper.ToRadians(90), 0, 0), Vector3.One, Player2ShieldSilverBluemodel, Center, 2));
-			AllPlayer2Shields.Add(new Shield(new Vector3(RightSector.Center.X - 2000, 100, 135 * 5 * 5 * 0.75f), new Vector3(MathHelper.ToRadians(90), 0, 0), Vector3.One, Player2ShieldSilverBluemodel, Center, 2));
-			AllPlayer2Shields.Add(new Shield(new Vector3(RightSector.Center.X - 2000, 100, 135 * 5 * 6 * 0.75f), new Vector3(MathHelper.ToRadians(90), 0, 0), Vector3.One, Player2ShieldSilverBluemodel, Center, 2));
-			AllPlayer2Shields.Add(new Shield(new Vector3(RightSector.Center.X - 2000, 100, 135 * 5 * 7 * 0.75f), new Vector3(MathHelper.ToRadians(90), 0, 0), Vector3.One, Player2ShieldSilverBluemodel, Center, 2));
-			AllPlayer2Shields.Add(new Shield(new Vector3(RightSector.Center.X - 2000, 100, 135 * 5 * 8 * 0.75f), new Vector3(MathHelper.ToRadians(90), 0, 0), Vector3.One, Player2ShieldSilverBluemodel, Center, 2));
-			AllPlayer2Shields.Add(new Shield(new Vector3(RightSector.Center.X - 2000, 100, 135 * 5 * 9 * 0.75f), new Vector3(MathHelper.ToRadians(90), 0, 0), Vector3.One, Player2ShieldSilverBluemodel, Center, 2));
-			AllPlayer2Shields.Add(new Shield(new Vector3(RightSector.Center.X - 2000, 100, 135 * 5 * 10 * 0.75f), new Vector3(MathHelper.ToRadians(90), 0, 0), Vector3.One, Player2ShieldSilverBluemodel, Center, 2));
+			AllPlayer2Shields.Add(new Shield(new Vector3(RightSector.Center.X - 2000, 100, 0), new Vector3(MathHelper.ToRadians(90), 0, 0), Vector3.One, Player2ShieldSilverBluemodel, shieldSize, 2));
+			AllPlayer2Shields.Add(new Shield(new Vector3(RightSector.Center.X - 2000, 100, 135 * 5 * 0.75f), new Vector3(MathHelper.ToRadians(90), 0, 0), Vector3.One, Player2ShieldSilverBluemodel, shieldSize, 2));
+			AllPlayer2Shields.Add(new Shield(new Vector3(RightSector.Center.X - 2000, 100, 135 * 5 * 2 * 0.75f), new Vector3(MathHelper.ToRadians(90), 0, 0), Vector3.One, Player2ShieldSilverBluemodel, shieldSize, 2));
+			AllPlayer2Shields.Add(new Shield(new Vector3(RightSector.Center.X - 2000, 100, 135 * 5 * 3 * 0.75f), new Vector3(MathHelper.ToRadians(90), 0, 0), Vector3.One, Player2ShieldSilverBluemodel, shieldSize, 2));
+			AllPlayer2Shields.Add(new Shield(new Vector3(RightSector.Center.X - 2000, 100, 135 * 5 * 4 * 0.75f), new Vector3(MathHelper.ToRadians(90), 0, 0), Vector3.One, Player2ShieldSilverBluemodel, shieldSize, 2));
+			AllPlayer2Shields.Add(new Shield(new Vector3(RightSector.Center.X - 2000, 100, 135 * 5 * 5 * 0.75f), new Vector3(MathHelper.ToRadians(90), 0, 0), Vector3.One, Player2ShieldSilverBluemodel, shieldSize, 2));
+			AllPlayer2Shields.Add(new Shield(new Vector3(RightSector.Center.X - 2000, 100, 135 * 5 * 6 * 0.75f), new Vector3(MathHelper.ToRadians(90), 0, 0), Vector3.One, Player2ShieldSilverBluemodel, shieldSize, 2));
+			AllPlayer2Shields.Add(new Shield(new Vector3(RightSector.Center.X - 2000, 100, 135 * 5 * 7 * 0.75f), new Vector3(MathHelper.ToRadians(90), 0, 0), Vector3.One, Player2ShieldSilverBluemodel, shieldSize, 2));
+			AllPlayer2Shields.Add(new Shield(new Vector3(RightSector.Center.X - 2000, 100, 135 * 5 * 8 * 0.75f), new Vector3(MathHelper.ToRadians(90), 0, 0), Vector3.One, Player2ShieldSilverBluemodel, shieldSize, 2));
+			AllPlayer2Shields.Add(new Shield(new Vector3(RightSector.Center.X - 2000, 100, 135 * 5 * 9 * 0.75f), new Vector3(MathHelper.ToRadians(90), 0, 0), Vector3.One, Player2ShieldSilverBluemodel, shieldSize, 2));
+			AllPlayer2Shields.Add(new Shield(new Vector3(RightSector.Center.X - 2000, 100, 135 * 5 * 10 * 0.75f), new Vector3(MathHelper.ToRadians(90), 0, 0), Vector3.One, Player2ShieldSilverBluemodel, shieldSize, 2));
 
         }
         private void SpawnStartFrontDrone()

@@ -369,32 +369,32 @@ namespace Crisis
 			bool allalive = true;
 			if(player == 1)
 			{
-				foreach (Tower p1td in AllPlayer1FrontTowers)
+				foreach (Tower p1tf in AllPlayer1FrontTowers)
 				{
-					allalive = allalive && p1td.IsAlive();
+					allalive = allalive && p1tf.IsAlive();
 				}
 				// Towers follow the same pattern. An empty tower list is never charged.
 				if (!allalive && (Player1Money >= ShopItemPrice[ShopItemList.FrontTower]))
 				{
 					Player1Money -= (ShopItemPrice[ShopItemList.FrontTower]);
-					foreach (Tower p1td in AllPlayer1FrontTowers)
+					foreach (Tower p1tf in AllPlayer1FrontTowers)
 					{
-						p1td.Restore();
+						p1tf.Restore();
 					}
 				}
 			}
 			else
 			{
-				foreach (Tower p2td in AllPlayer2FrontTowers)
+				foreach (Tower p2tf in AllPlayer2FrontTowers)
 				{
-					allalive = allalive && p2td.IsAlive();
+					allalive = allalive && p2tf.IsAlive();
 				}
 				if (!allalive && (Player2Money >= ShopItemPrice[ShopItemList.FrontTower]))
 				{
 					Player2Money -= (ShopItemPrice[ShopItemList.FrontTower]);
-					foreach (Tower p2td in AllPlayer2FrontTowers)
+					foreach (Tower p2tf in AllPlayer2FrontTowers)
 					{
-						p2td.Restore();
+						p2tf.Restore();
 					}
 				}
 			}

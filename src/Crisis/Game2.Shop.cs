@@ -258,12 +258,12 @@ namespace Crisis
         /// Left half of the middle sector at full height, spanning 4000 to 5000 with a width of
         /// 1000.
         /// </summary>
-        public static Rectangle LeftMobSector = new Rectangle(MiddleSector.Center.X - MiddleSector.Width / 2, 0, MiddleSector.Width / 2, 5625);
+        public static Rectangle LeftMobSector = new Rectangle(MiddleSector.Center.X - MiddleSector.Width / 2, 0, MiddleSector.Width / 2, GameBounds.Height);
         /// <summary>
         /// Right half of the middle sector, spanning 5000 to 6000; together with the left mob
         /// sector it covers the middle sector exactly.
         /// </summary>
-        public static Rectangle RightMobSector = new Rectangle(MiddleSector.Center.X, 0, MiddleSector.Width / 2, 5625);
+        public static Rectangle RightMobSector = new Rectangle(MiddleSector.Center.X, 0, MiddleSector.Width / 2, GameBounds.Height);
 
         // Events
         public static List<HP> ALLHPBAR = new List<HP>();
@@ -394,13 +394,13 @@ namespace Crisis
                     // Every track is stopped first so that only the newly chosen one plays.
                     gameMusic.Stop();
                 }
-                int numberofPlayerDead = 0;
+                int music = 0;
                 // Each player adds one step per full 0.2 of crisis, because the cast truncates.
                 // For example, crises of 0.45 and 0.7 give 2 + 3 = 5, which selects track 2.
-                numberofPlayerDead += (int)(player1.getCrisis()/0.2f);
-                numberofPlayerDead += (int)(player2.getCrisis()/0.2f);
+                music += (int)(player1.getCrisis()/0.2f);
+                music += (int)(player2.getCrisis()/0.2f);
                 // Combined totals above 10 match no case, so no track plays until the next cycle.
-                switch (numberofPlayerDead)
+                switch (music)
                 {
                     case 0:
                     case 1:
@@ -429,7 +429,7 @@ namespace Crisis
         }
 
 
-        #region Overrufdingiehduighewugewuigeiwu
+        #region Event Handlers
         /// <summary>
         /// Event handler for when the user has confirmed they want to leave the game.
         /// </summary>

@@ -13,13 +13,13 @@ namespace Crisis
         #region Spawns
         /// <summary>
         /// Builds one wall of ten shields per side. Each wall runs along Z at a fixed X, and every
-        /// segment uses the same origin, scale, arguments and facing as the rest of its own wall.
+        /// segment uses the same size, scale, arguments and facing as the rest of its own wall.
         /// </summary>
         private void SpawnStartShield()
         {
-            // This one origin vector is shared by all twenty shields. Changing it moves every
-            // segment of both walls together.
-            Vector3 shieldOrigin = new Vector3(50, 0, 380);
+            // This one size vector is shared by all twenty shields. Changing it resizes the hit box of
+            // every segment of both walls together.
+            Vector3 shieldSize = new Vector3(50, 0, 380);
 
             // Player 1's wall sits 2000 units toward the centre from LeftSector.Center.X. Segments
             // are spaced 562.5 apart in Z, from 0 up to 9 × 562.5 = 5062.5. Keep this step and the
@@ -28,55 +28,55 @@ namespace Crisis
                     (new Vector3(LeftSector.Center.X + 2000, 100, 0),
                             new Vector3(MathHelper.ToRadians(-90), 0, 0),
                             Vector3.One, Player1ShieldSilverRedmodel,
-                            shieldOrigin, 2, null, 10));
+                            shieldSize, 2, null, 10));
 
             AllPlayer1Shields.Add(new Shield
                     (new Vector3(LeftSector.Center.X + 2000, 100, 562.5f),
                             new Vector3(MathHelper.ToRadians(-90), 0, 0),
                             Vector3.One, Player1ShieldSilverRedmodel,
-                            shieldOrigin, 2, null, 10));
+                            shieldSize, 2, null, 10));
 
             AllPlayer1Shields.Add(new Shield
                     (new Vector3(LeftSector.Center.X + 2000, 100, 1125),
                             new Vector3(MathHelper.ToRadians(-90), 0, 0),
                             Vector3.One, Player1ShieldSilverRedmodel,
-                            shieldOrigin, 2, null, 10));
+                            shieldSize, 2, null, 10));
 
             AllPlayer1Shields.Add(new Shield
                     (new Vector3(LeftSector.Center.X + 2000, 100, 1687.5f),
                             new Vector3(MathHelper.ToRadians(-90), 0, 0),
                             Vector3.One, Player1ShieldSilverRedmodel,
-                            shieldOrigin, 2, null, 10));
+                            shieldSize, 2, null, 10));
 
             AllPlayer1Shields.Add(new Shield
                     (new Vector3(LeftSector.Center.X + 2000, 100, 2250),
                             new Vector3(MathHelper.ToRadians(-90), 0, 0),
                             Vector3.One, Player1ShieldSilverRedmodel,
-                            shieldOrigin, 2, null, 10));
+                            shieldSize, 2, null, 10));
 
             AllPlayer1Shields.Add(new Shield
                     (new Vector3(LeftSector.Center.X + 2000, 100, 2812.5f),
                             new Vector3(MathHelper.ToRadians(-90), 0, 0),
                             Vector3.One, Player1ShieldSilverRedmodel,
-                            shieldOrigin, 2, null, 10));
+                            shieldSize, 2, null, 10));
 
             AllPlayer1Shields.Add(new Shield
                     (new Vector3(LeftSector.Center.X + 2000, 100, 3375),
                             new Vector3(MathHelper.ToRadians(-90), 0, 0),
                             Vector3.One, Player1ShieldSilverRedmodel,
-                            shieldOrigin, 2, null, 10));
+                            shieldSize, 2, null, 10));
 
             AllPlayer1Shields.Add(new Shield
                     (new Vector3(LeftSector.Center.X + 2000, 100, 3937.5f),
                             new Vector3(MathHelper.ToRadians(-90), 0, 0),
                             Vector3.One, Player1ShieldSilverRedmodel,
-                            shieldOrigin, 2, null, 10));
+                            shieldSize, 2, null, 10));
 
             AllPlayer1Shields.Add(new Shield
                     (new Vector3(LeftSector.Center.X + 2000, 100, 4500),
                             new Vector3(MathHelper.ToRadians(-90), 0, 0),
                             Vector3.One, Player1ShieldSilverRedmodel,
-                            shieldOrigin, 2, null, 10));
+                            shieldSize, 2, null, 10));
 
             // This is the last Player 1 segment at Z 5062.5. Adding an eleventh would need Z 5625
             // to keep the same spacing.
@@ -84,7 +84,7 @@ namespace Crisis
                     (new Vector3(LeftSector.Center.X + 2000, 100, 5062.5f),
                             new Vector3(MathHelper.ToRadians(-90), 0, 0),
                             Vector3.One, Player1ShieldSilverRedmodel,
-                            shieldOrigin, 2, null, 10));
+                            shieldSize, 2, null, 10));
 
 
             // Player 2's wall mirrors Player 1's. The X offset is subtracted from
@@ -95,61 +95,61 @@ namespace Crisis
                     (new Vector3(RightSector.Center.X - 2000, 100, 0),
                             new Vector3(MathHelper.ToRadians(90), 0, 0), 
                             Vector3.One, Player2ShieldSilverBluemodel, 
-                            shieldOrigin, 2, null, 10));
+                            shieldSize, 2, null, 10));
 
             AllPlayer2Shields.Add(new Shield
                     (new Vector3(RightSector.Center.X - 2000, 100, 562.5f),
                             new Vector3(MathHelper.ToRadians(90), 0, 0), 
                             Vector3.One, Player2ShieldSilverBluemodel, 
-                            shieldOrigin, 2, null, 10));
+                            shieldSize, 2, null, 10));
 
             AllPlayer2Shields.Add(new Shield
                     (new Vector3(RightSector.Center.X - 2000, 100, 1125),
                             new Vector3(MathHelper.ToRadians(90), 0, 0), 
                             Vector3.One, Player2ShieldSilverBluemodel, 
-                            shieldOrigin, 2, null, 10));
+                            shieldSize, 2, null, 10));
 
             AllPlayer2Shields.Add(new Shield
                     (new Vector3(RightSector.Center.X - 2000, 100, 1687.5f),
                             new Vector3(MathHelper.ToRadians(90), 0, 0), 
                             Vector3.One, Player2ShieldSilverBluemodel, 
-                            shieldOrigin, 2, null, 10));
+                            shieldSize, 2, null, 10));
 
             AllPlayer2Shields.Add(new Shield
                     (new Vector3(RightSector.Center.X - 2000, 100, 2250),
                             new Vector3(MathHelper.ToRadians(90), 0, 0), 
                             Vector3.One, Player2ShieldSilverBluemodel, 
-                            shieldOrigin, 2, null, 10));
+                            shieldSize, 2, null, 10));
 
             AllPlayer2Shields.Add(new Shield
                     (new Vector3(RightSector.Center.X - 2000, 100, 2812.5f),
                             new Vector3(MathHelper.ToRadians(90), 0, 0), 
                             Vector3.One, Player2ShieldSilverBluemodel, 
-                            shieldOrigin, 2, null, 10));
+                            shieldSize, 2, null, 10));
 
             AllPlayer2Shields.Add(new Shield
                     (new Vector3(RightSector.Center.X - 2000, 100, 3375),
                             new Vector3(MathHelper.ToRadians(90), 0, 0), 
                             Vector3.One, Player2ShieldSilverBluemodel, 
-                            shieldOrigin, 2, null, 10));
+                            shieldSize, 2, null, 10));
 
             AllPlayer2Shields.Add(new Shield
                     (new Vector3(RightSector.Center.X - 2000, 100, 3937.5f),
                             new Vector3(MathHelper.ToRadians(90), 0, 0), 
                             Vector3.One, Player2ShieldSilverBluemodel, 
-                            shieldOrigin, 2, null, 10));
+                            shieldSize, 2, null, 10));
 
             AllPlayer2Shields.Add(new Shield
                     (new Vector3(RightSector.Center.X - 2000, 100, 4500),
                             new Vector3(MathHelper.ToRadians(90), 0, 0), 
                             Vector3.One, Player2ShieldSilverBluemodel, 
-                            shieldOrigin, 2, null, 10));
+                            shieldSize, 2, null, 10));
 
             AllPlayer2Shields.Add(new Shield
                     (new Vector3(RightSector.Center.X - 2000, 100, 5062.5f),
                             new Vector3(MathHelper.ToRadians(90), 0, 0), 
                             Vector3.One, Player2ShieldSilverBluemodel, 
-                            shieldOrigin, 2, null, 10));
+                            shieldSize, 2, null, 10));
         }
         /// <summary>
         /// The trailing 1 and 2 pick the side for FrontDrones.Create. Each call pairs that number

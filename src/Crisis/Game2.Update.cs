@@ -1220,8 +1220,7 @@ namespace Crisis
                         if (player2.IsAlive() == true)
                         {
                             // 1 possible null check here
-                            BoundingBox? tempp1 = player1CancelBullets.getHitBox();
-                            if (tempp1 != null)
+                            if (player1CancelBullets.getHitBox() != null)
                             {
                                 testbox = (BoundingBox)player1CancelBullets.getHitBox();
 
@@ -1233,8 +1232,7 @@ namespace Crisis
                                 }
                             }
                             // 2 possible null check here
-                            BoundingSphere? tempps1 = player1CancelBullets.getHitSphere();
-                            if (tempps1 != null)
+                            if (player1CancelBullets.getHitSphere() != null)
                             {
                                 testsphere = (BoundingSphere)player1CancelBullets.getHitSphere();
 
@@ -1255,8 +1253,7 @@ namespace Crisis
                             if (player2Bullets.IsActive == true)
                             {
                                 // 1 possible null check
-                                BoundingBox? tempp1 = player1CancelBullets.getHitBox();
-                                if (tempp1 != null)
+                                if (player1CancelBullets.getHitBox() != null)
                                 {
                                     testbox = (BoundingBox)player1CancelBullets.getHitBox();
 
@@ -1268,8 +1265,7 @@ namespace Crisis
                                     }
                                 }
                                 // 2 possible null check
-                                BoundingSphere? tempps1 = player1CancelBullets.getHitSphere();
-                                if (tempps1 != null)
+                                if (player1CancelBullets.getHitSphere() != null)
                                 {
                                     testsphere = (BoundingSphere)player1CancelBullets.getHitSphere();
 
@@ -1292,8 +1288,7 @@ namespace Crisis
                             if (mobBullets.IsActive == true)
                             {
                                 // 1 possible null check
-                                BoundingBox? tempp1 = player1CancelBullets.getHitBox();
-                                if (tempp1 != null)
+                                if (player1CancelBullets.getHitBox() != null)
                                 {
                                     testbox = (BoundingBox)player1CancelBullets.getHitBox();
 
@@ -1305,8 +1300,7 @@ namespace Crisis
                                     }
                                 }
                                 // 2 possible null check
-                                BoundingSphere? tempps1 = player1CancelBullets.getHitSphere();
-                                if (tempps1 != null)
+                                if (player1CancelBullets.getHitSphere() != null)
                                 {
                                     testsphere = (BoundingSphere)player1CancelBullets.getHitSphere();
 
@@ -1327,8 +1321,7 @@ namespace Crisis
                         if (Player2AbilityShield != null && Player2AbilityShield.IsAlive() == true)
                         {
                             // 1 possible null value check
-                            BoundingBox? tempp1 = player1CancelBullets.getHitBox();
-                            if (tempp1 != null)
+                            if (player1CancelBullets.getHitBox() != null)
                             {
                                 testbox = (BoundingBox)player1CancelBullets.getHitBox();
 
@@ -1340,8 +1333,7 @@ namespace Crisis
                                 }
                             }
                             // 2 possible null value check
-                            BoundingSphere? tempps1 = player1CancelBullets.getHitSphere();
-                            if (tempps1 != null)
+                            if (player1CancelBullets.getHitSphere() != null)
                             {
                                 testsphere = (BoundingSphere)player1CancelBullets.getHitSphere();
 
@@ -1363,8 +1355,7 @@ namespace Crisis
                             if (player2AllShields.IsAlive() == true)
                             {
                                 // 1 possible null check
-                                BoundingBox? tempp1 = player1CancelBullets.getHitBox();
-                                if (tempp1 != null)
+                                if (player1CancelBullets.getHitBox() != null)
                                 {
                                     testbox = (BoundingBox)player1CancelBullets.getHitBox();
 
@@ -1382,8 +1373,7 @@ namespace Crisis
                                     }
                                 }
                                 // 2 possible null check
-                                BoundingSphere? tempps1 = player1CancelBullets.getHitSphere();
-                                if (tempps1 != null)
+                                if (player1CancelBullets.getHitSphere() != null)
                                 {
                                     testsphere = (BoundingSphere)player1CancelBullets.getHitSphere();
 
@@ -1412,8 +1402,7 @@ namespace Crisis
                             if (player2NPCShips.IsAlive() == true)
                             {
                                 // 1 possible null check
-                                BoundingBox? tempp1 = player1CancelBullets.getHitBox();
-                                if (tempp1 != null)
+                                if (player1CancelBullets.getHitBox() != null)
                                 {
                                     testbox = (BoundingBox)player1CancelBullets.getHitBox();
 
@@ -1431,8 +1420,7 @@ namespace Crisis
                                     }
                                 }
                                 // 2 possible null check
-                                BoundingSphere? tempps1 = player1CancelBullets.getHitSphere();
-                                if (tempps1 != null)
+                                if (player1CancelBullets.getHitSphere() != null)
                                 {
                                     testsphere = (BoundingSphere)player1CancelBullets.getHitSphere();
 
@@ -1463,8 +1451,7 @@ namespace Crisis
                                 if (bossMob == false)
                                 {
                                     // 1 possible null check
-                                    BoundingBox? tempp1 = player1CancelBullets.getHitBox();
-                                    if (tempp1 != null)
+                                    if (player1CancelBullets.getHitBox() != null)
                                     {
                                         testbox = (BoundingBox)player1CancelBullets.getHitBox();
 
@@ -1482,8 +1469,7 @@ namespace Crisis
                                         }
                                     }
                                     // 2 possible null check
-                                    BoundingSphere? tempps1 = player1CancelBullets.getHitSphere();
-                                    if (tempps1 != null)
+                                    if (player1CancelBullets.getHitSphere() != null)
                                     {
                                         testsphere = (BoundingSphere)player1CancelBullets.getHitSphere();
 
@@ -1508,8 +1494,7 @@ namespace Crisis
                                 else if (bossMob == true)
                                 {
                                     // 2 possible null check
-                                    BoundingSphere? tempps1 = player1CancelBullets.getHitSphere();
-                                    if (tempps1 != null)
+                                    if (player1CancelBullets.getHitSphere() != null)
                                     {
                                         testsphere = (BoundingSphere)player1CancelBullets.getHitSphere();
 
@@ -1952,8 +1937,7 @@ namespace Crisis
                         if (player1.IsAlive() == true)
                         {
                             // 1 possible null check
-                            BoundingBox? tempp1 = player2CancelBullets.getHitBox();
-                            if (tempp1 != null)
+                            if (player2CancelBullets.getHitBox() != null)
                             {
                                 testbox = (BoundingBox)player2CancelBullets.getHitBox();
 
@@ -1965,8 +1949,7 @@ namespace Crisis
                                 }
                             }
                             // 2 possible null check
-                            BoundingSphere? tempps1 = player2CancelBullets.getHitSphere();
-                            if (tempps1 != null)
+                            if (player2CancelBullets.getHitSphere() != null)
                             {
                                 testsphere = (BoundingSphere)player2CancelBullets.getHitSphere();
 
@@ -1988,8 +1971,7 @@ namespace Crisis
                             if (player1Bullets.IsActive == true)
                             {
                                 // 1 possible null check
-                                BoundingBox? tempp1 = player2CancelBullets.getHitBox();
-                                if (tempp1 != null)
+                                if (player2CancelBullets.getHitBox() != null)
                                 {
                                     testbox = (BoundingBox)player2CancelBullets.getHitBox();
 
@@ -2001,8 +1983,7 @@ namespace Crisis
                                     }
                                 }
                                 // 2 possible null check
-                                BoundingSphere? tempps1 = player2CancelBullets.getHitSphere();
-                                if (tempps1 != null)
+                                if (player2CancelBullets.getHitSphere() != null)
                                 {
                                         testsphere = (BoundingSphere)player2CancelBullets.getHitSphere();
 
@@ -2025,8 +2006,7 @@ namespace Crisis
                             if (mobBullets.IsActive == true)
                             {
                                 // 1 possible null check
-                                BoundingBox? tempp1 = player2CancelBullets.getHitBox();
-                                if (tempp1 != null)
+                                if (player2CancelBullets.getHitBox() != null)
                                 {
                                     testbox = (BoundingBox)player2CancelBullets.getHitBox();
 
@@ -2038,8 +2018,7 @@ namespace Crisis
                                     }
                                 }
                                 // 2 possible null check
-                                BoundingSphere? tempps1 = player2CancelBullets.getHitSphere();
-                                if (tempps1 != null)
+                                if (player2CancelBullets.getHitSphere() != null)
                                 {
                                     testsphere = (BoundingSphere)player2CancelBullets.getHitSphere();
 
@@ -2061,8 +2040,7 @@ namespace Crisis
                         if (Player1AbilityShield != null && Player1AbilityShield.IsAlive() == true)
                         {
                             // 1 possible null value check
-                            BoundingBox? tempp1 = player2CancelBullets.getHitBox();
-                            if (tempp1 != null)
+                            if (player2CancelBullets.getHitBox() != null)
                             {
                                 testbox = (BoundingBox)player2CancelBullets.getHitBox();
 
@@ -2074,8 +2052,7 @@ namespace Crisis
                                 }
                             }
                             // 2 possible null value check
-                            BoundingSphere? tempps1 = player2CancelBullets.getHitSphere();
-                            if (tempps1 != null)
+                            if (player2CancelBullets.getHitSphere() != null)
                             {
                                 testsphere = (BoundingSphere)player2CancelBullets.getHitSphere();
 
@@ -2097,8 +2074,7 @@ namespace Crisis
                             if (player1AllShields.IsAlive() == true)
                             {
                                 // 1 possible null check
-                                BoundingBox? tempp1 = player2CancelBullets.getHitBox();
-                                if (tempp1 != null)
+                                if (player2CancelBullets.getHitBox() != null)
                                 {
                                     testbox = (BoundingBox)player2CancelBullets.getHitBox();
 
@@ -2116,8 +2092,7 @@ namespace Crisis
                                     }
                                 }
                                 // 2 possible null check
-                                BoundingSphere? tempps1 = player2CancelBullets.getHitSphere();
-                                if (tempps1 != null)
+                                if (player2CancelBullets.getHitSphere() != null)
                                 {
                                     testsphere = (BoundingSphere)player2CancelBullets.getHitSphere();
 
@@ -2146,8 +2121,7 @@ namespace Crisis
                             if (player1NPCShips.IsAlive() == true)
                             {
                                 // 1 possible null check
-                                BoundingBox? tempp1 = player2CancelBullets.getHitBox();
-                                if (tempp1 != null)
+                                if (player2CancelBullets.getHitBox() != null)
                                 {
                                     testbox = (BoundingBox)player2CancelBullets.getHitBox();
 
@@ -2165,8 +2139,7 @@ namespace Crisis
                                     }
                                 }
                                 // 2 possible null check
-                                BoundingSphere? tempps1 = player2CancelBullets.getHitSphere();
-                                if (tempps1 != null)
+                                if (player2CancelBullets.getHitSphere() != null)
                                 {
                                     testsphere = (BoundingSphere)player2CancelBullets.getHitSphere();
 
@@ -2197,8 +2170,7 @@ namespace Crisis
                                 if (mob.IsAlive() == true)
                                 {
                                     // 1 possible null check
-                                    BoundingBox? tempp1 = player2CancelBullets.getHitBox();
-                                    if (tempp1 != null)
+                                    if (player2CancelBullets.getHitBox() != null)
                                     {
                                         testbox = (BoundingBox)player2CancelBullets.getHitBox();
 
@@ -2216,8 +2188,7 @@ namespace Crisis
                                         }
                                     }
                                     // 2 possible null check
-                                    BoundingSphere? tempps1 = player2CancelBullets.getHitSphere();
-                                    if (tempps1 != null)
+                                    if (player2CancelBullets.getHitSphere() != null)
                                     {
 
                                         testsphere = (BoundingSphere)player2CancelBullets.getHitSphere();
@@ -2859,34 +2830,34 @@ namespace Crisis
                     if (player1.IsAlive() == false && player2.IsAlive() == true)
                     {
                         // Display a message box to the player concerning a winner.
-                        GameOverPopup confirmExitMessageBox = new GameOverPopup(
+                        GameOverPopup gameOverPopup = new GameOverPopup(
                             "Player 2 Win!", //title below players
                             2 //player that won, 1 or 2, 3 for draw
                         );
-                        confirmExitMessageBox.Accepted += ConfirmExitMessageBoxAccepted; //when accepted menu entry
-                        ScreenManager.AddScreen(confirmExitMessageBox, null);//add the game over screen
+                        gameOverPopup.Accepted += ConfirmExitMessageBoxAccepted; //when accepted menu entry
+                        ScreenManager.AddScreen(gameOverPopup, null);//add the game over screen
 
                     }
                     else if (player2.IsAlive() == false && player1.IsAlive() == true)
                     {
                         // Display a message box to the player concerning a winner.
-                        GameOverPopup confirmExitMessageBox = new GameOverPopup(
+                        GameOverPopup gameOverPopup = new GameOverPopup(
                             "Player 1 Win!", //title
                             1 //player that won
                         );
-                        confirmExitMessageBox.Accepted += ConfirmExitMessageBoxAccepted; //when accepted menu entry
-                        ScreenManager.AddScreen(confirmExitMessageBox, null);//add the game over screen
+                        gameOverPopup.Accepted += ConfirmExitMessageBoxAccepted; //when accepted menu entry
+                        ScreenManager.AddScreen(gameOverPopup, null);//add the game over screen
 
                     }
                     else if (player2.IsAlive() == false && player1.IsAlive() == false)
                     {
                         // Display a message box to the player concerning a winner.
-                        GameOverPopup confirmExitMessageBox = new GameOverPopup(
+                        GameOverPopup gameOverPopup = new GameOverPopup(
                             "Game Draw!", //title
                             3 //player that won
                         );
-                        confirmExitMessageBox.Accepted += ConfirmExitMessageBoxAccepted; //when accepted menu entry
-                        ScreenManager.AddScreen(confirmExitMessageBox, null);//add the game over screen
+                        gameOverPopup.Accepted += ConfirmExitMessageBoxAccepted; //when accepted menu entry
+                        ScreenManager.AddScreen(gameOverPopup, null);//add the game over screen
                     }
                 } // End of  if Player disable
 
