@@ -194,7 +194,7 @@ namespace Crisis
 
         public void Restore()
         {
-            // Brings a dead pod back. IsAlive presumably depends on health, so this is what makes
+            // Brings a dead pod back. IsAlive depends on health, so this is what makes
             // Update start running the pod's logic.
             health = Respawnhealth;
         }

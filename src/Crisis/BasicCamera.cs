@@ -48,7 +48,7 @@ namespace Crisis
 
         Matrix projection;
 
-        public BoundingFrustum fustrum;
+        public BoundingFrustum frustum;
 
         #endregion
 
@@ -69,7 +69,7 @@ namespace Crisis
             get { return lookatpos; }
             set { lookatpos = value; }
         }
-        public Vector3 Foward
+        public Vector3 Forward
         {
             get { return forward; }
             set { forward = value; }
@@ -227,7 +227,7 @@ namespace Crisis
                                                               FarPlaneDistance);
             // The frustum is rebuilt each Update, so culling against it reflects the latest
             // position.
-            fustrum = new BoundingFrustum(view * projection);
+            frustum = new BoundingFrustum(view * projection);
         }
 
         public void LocalTranslate(Vector3 amt)
@@ -269,7 +269,7 @@ namespace Crisis
         {
             if (cameramode != CameraMode.Look)
             {
-                // Switching to Look is permanent. No method shown returns the camera to Free.
+                // Switching to Look is permanent. No method returns the camera to Free.
                 cameramode = CameraMode.Look;
             }
             lookatpos = targetposition;
@@ -277,27 +277,26 @@ namespace Crisis
 
         public Vector3 GetHpr()
         {
-            Vector3 position;
-            Quaternion rotation;
             Vector3 scale;
+            Quaternion rotation;
+            Vector3 translation;
 
             // Decompose takes the rotation from the last Update. The translation and scale outputs
             // are discarded.
-            rotationmatrix.Decompose(out position, out rotation, out scale);
+            rotationmatrix.Decompose(out scale, out rotation, out translation);
 
-            Vector3 rotationDegrees;
+            Vector3 hpr;
 
             // first, calculate some values
             double sqw = rotation.W * rotation.W;
-            double sqx = rotation.Y * rotation.Y;
-            double sqy = rotation.Z * rotation.Z;
+            double sqy = rotation.Y * rotation.Y;
+            double sqz = rotation.Z * rotation.Z;
 
-            // The results are in radians despite the variable's name.
-            rotationDegrees.Y = (float)Math.Atan2(2.0f * rotation.X * rotation.W + 2.0f * rotation.Y * rotation.Z, 1.0f - 2.0f * (sqy + sqw));
-            rotationDegrees.X = (float)Math.Asin(2.0f * (rotation.X * rotation.Z - rotation.W * rotation.Y));
-            rotationDegrees.Z = (float)Math.Atan2(2.0f * rotation.X * rotation.Y + 2.0f * rotation.Z * rotation.W, 1.0f - 2.0f * (sqx + sqy));
+            hpr.Y = (float)Math.Atan2(2.0f * rotation.X * rotation.W + 2.0f * rotation.Y * rotation.Z, 1.0f - 2.0f * (sqz + sqw));
+            hpr.X = (float)Math.Asin(2.0f * (rotation.X * rotation.Z - rotation.W * rotation.Y));
+            hpr.Z = (float)Math.Atan2(2.0f * rotation.X * rotation.Y + 2.0f * rotation.Z * rotation.W, 1.0f - 2.0f * (sqy + sqz));
 
-            return rotationDegrees;
+            return hpr;
         }
 
         public void GlobalRotate(Vector3 amt)

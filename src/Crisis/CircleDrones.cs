@@ -51,11 +51,11 @@ namespace Crisis
             // 360 degrees, evenly spaced.
             float StartOrientation = MathHelper.ToRadians(360 / 5);
 
-            CircleDrones temp = new CircleDrones(inScale, inModel, inSize, inShipList, inDroneList, inRespawnhealth, StartOrientation,player);
-            temp = new CircleDrones(inScale, inModel, inSize, inShipList, inDroneList, inRespawnhealth, StartOrientation * 2,player);
-            temp = new CircleDrones(inScale, inModel, inSize, inShipList, inDroneList, inRespawnhealth, StartOrientation * 3,player);
-            temp = new CircleDrones(inScale, inModel, inSize, inShipList, inDroneList, inRespawnhealth, StartOrientation * 4,player);
-            temp = new CircleDrones(inScale, inModel, inSize, inShipList, inDroneList, inRespawnhealth,StartOrientation*5,player);
+            new CircleDrones(inScale, inModel, inSize, inShipList, inDroneList, inRespawnhealth, StartOrientation,player);
+            new CircleDrones(inScale, inModel, inSize, inShipList, inDroneList, inRespawnhealth, StartOrientation * 2,player);
+            new CircleDrones(inScale, inModel, inSize, inShipList, inDroneList, inRespawnhealth, StartOrientation * 3,player);
+            new CircleDrones(inScale, inModel, inSize, inShipList, inDroneList, inRespawnhealth, StartOrientation * 4,player);
+            new CircleDrones(inScale, inModel, inSize, inShipList, inDroneList, inRespawnhealth,StartOrientation*5,player);
         }
 
         //follow around player 
@@ -73,7 +73,6 @@ namespace Crisis
             DirectionalVector = playerref.TranslationMatrix.Translation - position;
             DirectionalVector.Normalize();
             SetDirection(-DirectionalVector);
-            IsAlive();
             base.Update(gameTime);
         }
 

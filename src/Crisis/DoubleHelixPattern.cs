@@ -16,7 +16,7 @@ namespace Crisis
         /// Accumulated phase in radians at 100 degrees per second, so one full weave takes 3.6
         /// seconds.
         /// </summary>
-        double ArcThetaSpeed;//Sync with the sin function
+        double ArcTheta;//Sync with the sin function
         private DoubleHelixPattern
             (Vector3 inPosition, Vector3 inHpr, Vector3 inScale, Model inModel,
              Rectangle bounds, List<Bullet> inBulletList, float indmg, 
@@ -31,9 +31,7 @@ namespace Crisis
         public static void Create(Vector3 inPosition, Vector3 inHpr, Vector3 inScale, 
             Model inModel, Rectangle bounds, List<Bullet> inBulletList, float indmg, int bulletLevel)
         {
-            int level = bulletLevel;
-
-            switch (level)
+            switch (bulletLevel)
             {
                 default:
                     break;
@@ -90,7 +88,7 @@ namespace Crisis
         private void UpdateHelix(GameTime gametime)
         {
             // Phase starts at zero, so every bullet leaves from the muzzle and spreads outwards.
-            ArcThetaSpeed += MathHelper.ToRadians(100) * (gametime.ElapsedGameTime.TotalSeconds);
+            ArcTheta += MathHelper.ToRadians(100) * (gametime.ElapsedGameTime.TotalSeconds);
             switch (BulletIndex)
             {
                 // Index 0 and any other value keep the offset unchanged.
@@ -98,19 +96,19 @@ namespace Crisis
                     break;
 
                 case -2:
-                    LocalPosOffSet = new Vector3(-(float)Math.Sin(ArcThetaSpeed) * 400.0f, 0, 0);
+                    LocalPosOffSet = new Vector3(-(float)Math.Sin(ArcTheta) * 400.0f, 0, 0);
                     break;
 
                 case -1:
-                    LocalPosOffSet = new Vector3(-(float)Math.Sin(ArcThetaSpeed) * 200.0f, 0, 0);
+                    LocalPosOffSet = new Vector3(-(float)Math.Sin(ArcTheta) * 200.0f, 0, 0);
                     break;
 
                 case 1:
-                    LocalPosOffSet = new Vector3((float)Math.Sin(ArcThetaSpeed) * 200.0f, 0, 0);
+                    LocalPosOffSet = new Vector3((float)Math.Sin(ArcTheta) * 200.0f, 0, 0);
                     break;
 
                 case 2:
-                    LocalPosOffSet = new Vector3((float)Math.Sin(ArcThetaSpeed) * 400.0f, 0, 0);
+                    LocalPosOffSet = new Vector3((float)Math.Sin(ArcTheta) * 400.0f, 0, 0);
                     break;
             }
         }

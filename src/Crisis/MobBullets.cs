@@ -43,13 +43,13 @@ namespace Crisis
         public static void Create(Vector3 inPosition, Vector3 inHpr, Vector3 inScale, Model inModel, Rectangle bounds
             , List<Bullet> inBulletList, float indmg)
         {
-            MobBullets NewBullet = new MobBullets(inPosition, inHpr, inScale, inModel, bounds, inBulletList, indmg);
+            new MobBullets(inPosition, inHpr, inScale, inModel, bounds, inBulletList, indmg);
         }
 
         public static void Create(Vector3 inPosition, Vector3 inDirection, Vector3 inUp, Vector3 inScale,
            float inSize, Model inModel, Rectangle bounds, List<Bullet> inBulletList, float indmg)
         {
-            MobBullets NewBullet = new MobBullets(inPosition, inDirection, inUp, inScale, inModel, bounds, inBulletList, indmg);
+            new MobBullets(inPosition, inDirection, inUp, inScale, inModel, bounds, inBulletList, indmg);
         }
 
         public override void Update(GameTime gameTime)
@@ -84,13 +84,13 @@ namespace Crisis
                             * (float)gameTime.ElapsedGameTime.TotalSeconds);
         }
 
-        public override Nullable<BoundingSphere> getHitSphere()
+        public override BoundingSphere? getHitSphere()
         {
             return HitSphere;
         }
-        public override Nullable<BoundingBox> getHitBox()
+        public override BoundingBox? getHitBox()
         {
-            return new Nullable<BoundingBox>(new BoundingBox());
+            return new BoundingBox();
         }
 
     }

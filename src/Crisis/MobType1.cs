@@ -31,7 +31,7 @@ namespace Crisis
 
         private MobType1(Vector3 inPosition, Vector3 inHpr, Vector3 inScale, Model inModel, float inSize, float inhealth, 
                         List<Mob> inMobList, List<Bullet> inMobBullets, Model inBulletModel, float? inLerpTime,
-                        float? inEndLerpTime, int? inStep, PlayerShip inplayer1ref, PlayerShip inplayer2ref, float i)
+                        float? inEndLerpTime, int? inStep, PlayerShip inplayer1ref, PlayerShip inplayer2ref, float inShootInterval)
             : base(inPosition, inHpr, inScale, inModel, inSize, inplayer1ref, inplayer2ref)
         {
             // The constructor adds itself to the mob list, so whoever calls new does not need to
@@ -44,7 +44,7 @@ namespace Crisis
             shoottimer = new Timer();
             // The last constructor argument is the shot interval in seconds. Create passes
             // rnd.Next(150, 225) / 100f, so the interval falls between 1.50 and 2.24 seconds.
-            shoottimer.Setup(null, i);
+            shoottimer.Setup(null, inShootInterval);
             // Starting the timer at zero makes the first shot wait a full interval instead of
             // firing on spawn.
             shoottimer.CurrentTimer = 0f;

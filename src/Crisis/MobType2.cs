@@ -13,7 +13,7 @@ namespace Crisis
     {
         Vector3 startLerpPos, endLerpPos;
         /// <summary>
-        /// Unused by the shown code. Movement is steered toward waypoints, not interpolated.
+        /// Unused. Movement is steered toward waypoints, not interpolated.
         /// </summary>
         Int32 currentLerpStep = 0;
         float currentLerptime = 0.0f, endLerptime = 5.0f;
@@ -29,7 +29,7 @@ namespace Crisis
         /// Kept so Shoot can pick a target player. 1 means player one and 2 means player two. Any
         /// other value builds no path and never fires.
         /// </summary>
-        Int32? inStepStore;
+        int? inStepStore;
         Vector3 target;
         float tilt;
 
@@ -39,7 +39,7 @@ namespace Crisis
         /// Private so that Create is the only way to build these. The constructor adds itself to
         /// inMobList, so it needs no return value.
         /// </summary>
-        private MobType2(Vector3 inPosition, Vector3 inHpr, Vector3 inScale, Model inModel, float inSize, float inhealth, List<Mob> inMobList, List<Bullet> inMobBullets, Model inBulletModel, Int32? inStep, PlayerShip inplayer1ref, PlayerShip inplayer2ref, float i)
+        private MobType2(Vector3 inPosition, Vector3 inHpr, Vector3 inScale, Model inModel, float inSize, float inhealth, List<Mob> inMobList, List<Bullet> inMobBullets, Model inBulletModel, int? inStep, PlayerShip inplayer1ref, PlayerShip inplayer2ref, float inShootInterval)
         :base(inPosition, inHpr, inScale, inModel, inSize, inplayer1ref, inplayer2ref)
         {
             inMobList.Add(this);
@@ -50,7 +50,7 @@ namespace Crisis
             BulletModel = inBulletModel;
             shoottimer = new Timer();
             // The last argument is the firing interval. Create passes a value from 0.75 to 1.49.
-            shoottimer.Setup(null, i);
+            shoottimer.Setup(null, inShootInterval);
             // Starting at zero makes each mob wait a full interval before its first shot.
             shoottimer.CurrentTimer = 0.0f;
             inStepStore = inStep;
@@ -177,7 +177,7 @@ namespace Crisis
 
                 MoveMob(gameTime);
 
-                // Nothing in this class changes tilt, so it stays at 0 unless set elsewhere.
+                // Nothing in this class changes tilt, so it stays at 0.
                 tilt = MathHelper.Clamp(tilt, -70, 70);
                 LocalRotOffset = new Vector3(0, 0, MathHelper.ToRadians(tilt));
             }
@@ -212,25 +212,25 @@ namespace Crisis
                 new Vector3(5525, 100, -3400)};
             // One Random for all 14 mobs. Separate instances created in the same tick could share
             // a seed and fire in sync.
-            Random RndPos = new Random();
+            Random rnd = new Random();
 
             // Next(75, 150) excludes 150, so the interval is 0.75 to 1.49 seconds in steps of
             // 0.01.
-            MobType2 inMobType2_1 = new MobType2(EntrancePoints[0], inHpr, inScale, inModel, inSize, inHealth, inMobList, inMobBullets, inBulletModel, 1, inplayer1ref, inplayer2ref, RndPos.Next(75, 150)/100f);
-            MobType2 inMobType2_2 = new MobType2(EntrancePoints[1], inHpr, inScale, inModel, inSize, inHealth, inMobList, inMobBullets, inBulletModel, 1, inplayer1ref, inplayer2ref, RndPos.Next(75, 150) / 100f);
-            MobType2 inMobType2_3 = new MobType2(EntrancePoints[2], inHpr, inScale, inModel, inSize, inHealth, inMobList, inMobBullets, inBulletModel, 1, inplayer1ref, inplayer2ref, RndPos.Next(75, 150) / 100f);
-            MobType2 inMobType2_4 = new MobType2(EntrancePoints[3], inHpr, inScale, inModel, inSize, inHealth, inMobList, inMobBullets, inBulletModel, 1, inplayer1ref, inplayer2ref, RndPos.Next(75, 150) / 100f);
-            MobType2 inMobType2_5 = new MobType2(EntrancePoints[4], inHpr, inScale, inModel, inSize, inHealth, inMobList, inMobBullets, inBulletModel, 1, inplayer1ref, inplayer2ref, RndPos.Next(75, 150) / 100f);
-            MobType2 inMobType2_6 = new MobType2(EntrancePoints[5], inHpr, inScale, inModel, inSize, inHealth, inMobList, inMobBullets, inBulletModel, 1, inplayer1ref, inplayer2ref, RndPos.Next(75, 150) / 100f);
-            MobType2 inMobType2_7 = new MobType2(EntrancePoints[6], inHpr, inScale, inModel, inSize, inHealth, inMobList, inMobBullets, inBulletModel, 1, inplayer1ref, inplayer2ref, RndPos.Next(75, 150) / 100f);
+            new MobType2(EntrancePoints[0], inHpr, inScale, inModel, inSize, inHealth, inMobList, inMobBullets, inBulletModel, 1, inplayer1ref, inplayer2ref, rnd.Next(75, 150)/100f);
+            new MobType2(EntrancePoints[1], inHpr, inScale, inModel, inSize, inHealth, inMobList, inMobBullets, inBulletModel, 1, inplayer1ref, inplayer2ref, rnd.Next(75, 150) / 100f);
+            new MobType2(EntrancePoints[2], inHpr, inScale, inModel, inSize, inHealth, inMobList, inMobBullets, inBulletModel, 1, inplayer1ref, inplayer2ref, rnd.Next(75, 150) / 100f);
+            new MobType2(EntrancePoints[3], inHpr, inScale, inModel, inSize, inHealth, inMobList, inMobBullets, inBulletModel, 1, inplayer1ref, inplayer2ref, rnd.Next(75, 150) / 100f);
+            new MobType2(EntrancePoints[4], inHpr, inScale, inModel, inSize, inHealth, inMobList, inMobBullets, inBulletModel, 1, inplayer1ref, inplayer2ref, rnd.Next(75, 150) / 100f);
+            new MobType2(EntrancePoints[5], inHpr, inScale, inModel, inSize, inHealth, inMobList, inMobBullets, inBulletModel, 1, inplayer1ref, inplayer2ref, rnd.Next(75, 150) / 100f);
+            new MobType2(EntrancePoints[6], inHpr, inScale, inModel, inSize, inHealth, inMobList, inMobBullets, inBulletModel, 1, inplayer1ref, inplayer2ref, rnd.Next(75, 150) / 100f);
             // From here on mobs use group 2, starting below Z 0 and aimed at player two.
-            MobType2 inMobType2_8 = new MobType2(EntrancePoints[7], inHpr, inScale, inModel, inSize, inHealth, inMobList, inMobBullets, inBulletModel, 2, inplayer1ref, inplayer2ref, RndPos.Next(75, 150) / 100f);
-            MobType2 inMobType2_9 = new MobType2(EntrancePoints[8], inHpr, inScale, inModel, inSize, inHealth, inMobList, inMobBullets, inBulletModel, 2, inplayer1ref, inplayer2ref, RndPos.Next(75, 150) / 100f);
-            MobType2 inMobType2_10 = new MobType2(EntrancePoints[9], inHpr, inScale, inModel, inSize, inHealth, inMobList, inMobBullets, inBulletModel, 2, inplayer1ref, inplayer2ref, RndPos.Next(75, 150) / 100f);
-            MobType2 inMobType2_11 = new MobType2(EntrancePoints[10], inHpr, inScale, inModel, inSize, inHealth, inMobList, inMobBullets, inBulletModel, 2, inplayer1ref, inplayer2ref, RndPos.Next(75, 150) / 100f);
-            MobType2 inMobType2_12 = new MobType2(EntrancePoints[11], inHpr, inScale, inModel, inSize, inHealth, inMobList, inMobBullets, inBulletModel, 2, inplayer1ref, inplayer2ref, RndPos.Next(75, 150) / 100f);
-            MobType2 inMobType2_13 = new MobType2(EntrancePoints[12], inHpr, inScale, inModel, inSize, inHealth, inMobList, inMobBullets, inBulletModel, 2, inplayer1ref, inplayer2ref, RndPos.Next(75, 150) / 100f);
-            MobType2 inMobType2_14 = new MobType2(EntrancePoints[13], inHpr, inScale, inModel, inSize, inHealth, inMobList, inMobBullets, inBulletModel, 2, inplayer1ref, inplayer2ref, RndPos.Next(75, 150) / 100f);
+            new MobType2(EntrancePoints[7], inHpr, inScale, inModel, inSize, inHealth, inMobList, inMobBullets, inBulletModel, 2, inplayer1ref, inplayer2ref, rnd.Next(75, 150) / 100f);
+            new MobType2(EntrancePoints[8], inHpr, inScale, inModel, inSize, inHealth, inMobList, inMobBullets, inBulletModel, 2, inplayer1ref, inplayer2ref, rnd.Next(75, 150) / 100f);
+            new MobType2(EntrancePoints[9], inHpr, inScale, inModel, inSize, inHealth, inMobList, inMobBullets, inBulletModel, 2, inplayer1ref, inplayer2ref, rnd.Next(75, 150) / 100f);
+            new MobType2(EntrancePoints[10], inHpr, inScale, inModel, inSize, inHealth, inMobList, inMobBullets, inBulletModel, 2, inplayer1ref, inplayer2ref, rnd.Next(75, 150) / 100f);
+            new MobType2(EntrancePoints[11], inHpr, inScale, inModel, inSize, inHealth, inMobList, inMobBullets, inBulletModel, 2, inplayer1ref, inplayer2ref, rnd.Next(75, 150) / 100f);
+            new MobType2(EntrancePoints[12], inHpr, inScale, inModel, inSize, inHealth, inMobList, inMobBullets, inBulletModel, 2, inplayer1ref, inplayer2ref, rnd.Next(75, 150) / 100f);
+            new MobType2(EntrancePoints[13], inHpr, inScale, inModel, inSize, inHealth, inMobList, inMobBullets, inBulletModel, 2, inplayer1ref, inplayer2ref, rnd.Next(75, 150) / 100f);
 
         }
 

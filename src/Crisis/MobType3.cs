@@ -42,7 +42,7 @@ namespace Crisis
 
         private MobType3(Vector3 inPosition, Vector3 inHpr, Vector3 inScale, Model inModel, float inSize
                         ,float inhealth, List<Mob> inMobList, List<Bullet> inMobBullets
-                        , Model inBulletModel, int? inStep, PlayerShip inplayer1ref, PlayerShip inplayer2ref, float i)
+                        , Model inBulletModel, int? inStep, PlayerShip inplayer1ref, PlayerShip inplayer2ref, float inShootInterval)
             : base(inPosition, inHpr, inScale, inModel, inSize, inplayer1ref, inplayer2ref)
         {
             // The mob registers itself with the caller's list here. That is why Create can discard
@@ -55,9 +55,9 @@ namespace Crisis
             BulletListRef = inMobBullets;
             BulletModel = inBulletModel;
             shoottimer = new Timer();
-            // The interval i is in seconds. Create passes 0.75 to 1.49, so each mob fires on its
+            // The interval is in seconds. Create passes 0.75 to 1.49, so each mob fires on its
             // own rhythm.
-            shoottimer.Setup(null, i);
+            shoottimer.Setup(null, inShootInterval);
             // Starting at zero means the first shot waits a full interval after spawning.
             shoottimer.CurrentTimer = 0;
 
@@ -188,9 +188,6 @@ namespace Crisis
                     currentWayPoints++;
                 }
 
-
-                float distToDestiny = Vector3.Distance(position, endingPoint);
-
                 MoveMob(gameTime);
                 // Limits the roll to plus or minus 70 degrees before converting it to radians for
                 // the local rotation offset.
@@ -266,8 +263,6 @@ namespace Crisis
         {
             if (BulletModel == null)
                 return;
-
-            List<Bullet> LocalBulletList = BulletListRef;
         }
         
 

@@ -41,7 +41,7 @@ namespace Crisis
 
 
         //Create worm
-        private MobType4(Vector3 inPosition, Vector3 inHpr, Vector3 inScale, Model inModel, float inSize, float inhealth, List<Mob> inMobList, List<Bullet> inMobBullets, Model inBulletModel, int? inStep, PlayerShip inplayer1ref, PlayerShip inplayer2ref, float i, Boolean head, float offSetValue, Boolean isWaveLeft, int partNumber) : base(inPosition, inHpr, inScale, inModel, inSize, inplayer1ref, inplayer2ref)
+        private MobType4(Vector3 inPosition, Vector3 inHpr, Vector3 inScale, Model inModel, float inSize, float inhealth, List<Mob> inMobList, List<Bullet> inMobBullets, Model inBulletModel, int? inStep, PlayerShip inplayer1ref, PlayerShip inplayer2ref, float inShootInterval, Boolean head, float offSetValue, Boolean isWaveLeft, int partNumber) : base(inPosition, inHpr, inScale, inModel, inSize, inplayer1ref, inplayer2ref)
         {
 
                 // The part adds itself to the mob list before its fields are set. Create discards
@@ -58,9 +58,9 @@ namespace Crisis
 
                 shoottimer = new Timer();
 
-                // The interval i is in seconds and sets the fire rate. CurrentTimer starts at 0,
+                // The interval is in seconds and sets the fire rate. CurrentTimer starts at 0,
                 // so the first shot comes one full interval after spawning.
-                shoottimer.Setup(null, i);
+                shoottimer.Setup(null, inShootInterval);
 
                 shoottimer.CurrentTimer = 0;
 
@@ -442,7 +442,7 @@ namespace Crisis
         /// from SetDirection alone. A part needs about 0.1 s to cross the 150-unit arrival radius
         /// at this speed.
         /// </summary>
-        private new void MoveMob(GameTime gameTime)
+        private void MoveMob(GameTime gameTime)
         {
             LocalTranslate(new Vector3(0, 0, -1500) * (float)gameTime.ElapsedGameTime.TotalSeconds);
         }

@@ -106,10 +106,9 @@ namespace Crisis
         public static void Create(Vector3 inPosition, Vector3 inHpr, Vector3 inScale, Model inModel, float inSize,
       float inHealth, List<Mob> inMobList, List<Bullet> inMobBullets, Model inBulletModel, PlayerShip inplayer1ref, PlayerShip inplayer2ref)
         {
-            MobType5 mob1;
             Vector3 MobPos1 = new Vector3(Game1.MiddleSector.Center.X, 100, Game1.MiddleSector.Center.Y);
 
-            mob1 = new MobType5(MobPos1, inHpr, inScale, inModel, inSize, inHealth, inMobList, inMobBullets, inBulletModel, 1, inplayer1ref, inplayer2ref);
+            new MobType5(MobPos1, inHpr, inScale, inModel, inSize, inHealth, inMobList, inMobBullets, inBulletModel, 1, inplayer1ref, inplayer2ref);
         }
 
         private void MoveMob(GameTime gameTime)

@@ -18,7 +18,7 @@ namespace Crisis
             BulletModel = inBulletModel;
             BulletListRef = inBulletsList;
             shoottimer = new Timer();
-            shoottimer.Setup(null, new float?(2f));
+            shoottimer.Setup(null, 2f);
             playerref = player;
             health = 1;
             position = playerref.TranslationMatrix.Translation;

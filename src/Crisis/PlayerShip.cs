@@ -69,7 +69,7 @@ namespace Crisis
         float MaxHealth;
 
         bool canability = true;
-        bool canenegryregen = true;
+        bool canenergyregen = true;
         bool canshop = true;
 
         Rectangle movementbound;
@@ -453,7 +453,7 @@ namespace Crisis
                     }
                     // Energy comes back at 1 per second up to MaxEnergy (30). An empty bar is full
                     // again after 30 s.
-                    if (canenegryregen)
+                    if (canenergyregen)
                     {
                         RegenEnergy(gameTime);
                     }
@@ -637,9 +637,9 @@ namespace Crisis
         /// Teleport gets a 0.2 s cooldown between uses. The held abilities use a timer with no
         /// counter.
         /// </summary>
-        public void SetAbility(AbilityPower i)
+        public void SetAbility(AbilityPower ability)
         {
-            shipability = i;
+            shipability = ability;
 
             switch (shipability)
             {

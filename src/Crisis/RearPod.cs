@@ -40,7 +40,7 @@ namespace Crisis
            BulletModel = inBulletModel;
            BulletListRef = inBulletsList;
            shoottimer = new Timer();
-            shoottimer.Setup(default(int?),0.9f);
+            shoottimer.Setup(null,0.9f);
            Respawnhealth = inRespawnhealth;
            playerref = inplayer;
            // Pods start with zero health. Restore sets it to the respawn value.
@@ -66,14 +66,14 @@ namespace Crisis
             PlayerShip inplayer
             )
         {
-            RearPod podleft = new RearPod(inPosition, inHpr, inScale, inModel, inSize, inShipList, inPodList, inBulletModel, inBulletsList, inRespawnhealth, inplayer);
-            podleft.LocalPosOffSet = new Vector3(-400, 0, 800);
+            RearPod pod = new RearPod(inPosition, inHpr, inScale, inModel, inSize, inShipList, inPodList, inBulletModel, inBulletsList, inRespawnhealth, inplayer);
+            pod.LocalPosOffSet = new Vector3(-400, 0, 800);
 
-            podleft = new RearPod(inPosition, inHpr, inScale, inModel, inSize, inShipList, inPodList, inBulletModel, inBulletsList, inRespawnhealth, inplayer);
-            podleft.LocalPosOffSet = new Vector3(0, 0, 800);
+            pod = new RearPod(inPosition, inHpr, inScale, inModel, inSize, inShipList, inPodList, inBulletModel, inBulletsList, inRespawnhealth, inplayer);
+            pod.LocalPosOffSet = new Vector3(0, 0, 800);
 
-            podleft = new RearPod(inPosition, inHpr, inScale, inModel, inSize, inShipList, inPodList, inBulletModel, inBulletsList, inRespawnhealth, inplayer);
-            podleft.LocalPosOffSet = new Vector3(400, 0, 800);
+            pod = new RearPod(inPosition, inHpr, inScale, inModel, inSize, inShipList, inPodList, inBulletModel, inBulletsList, inRespawnhealth, inplayer);
+            pod.LocalPosOffSet = new Vector3(400, 0, 800);
         }
 
 

@@ -33,9 +33,7 @@ namespace Crisis
             // dropping the reference does not lose it.
             ShockwavePattern current = null;
 
-            int level = bulletLevel;
-
-            switch (level)
+            switch (bulletLevel)
             {
                 // Levels outside 1–4 fire nothing.
                 default:

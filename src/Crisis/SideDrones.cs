@@ -71,7 +71,7 @@ namespace Crisis
         public override void Update(GameTime gameTime)
         {
             // Copies the player's translation into the position before the base update, which
-            // presumably applies LocalPosOffSet to place the drone in its slot.
+            // applies LocalPosOffSet to place the drone in its slot.
             position = playerref.TranslationMatrix.Translation;
             base.Update(gameTime);
         }

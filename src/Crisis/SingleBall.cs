@@ -39,13 +39,13 @@ namespace Crisis
         public static void Create(Vector3 inPosition, Vector3 inHpr, Vector3 inScale,
            Model inModel, Rectangle bounds, List<Bullet> inBulletList, float indmg)
         { //Used by the Multiple Bullets class to create a SingleBall
-            SingleBall ball = new SingleBall(inPosition, inHpr, inScale, inModel, bounds, inBulletList, indmg);            
+            new SingleBall(inPosition, inHpr, inScale, inModel, bounds, inBulletList, indmg);            
         }
         public static void Create(Vector3 inPosition, Vector3 inDirection,
             Vector3 inUp, Vector3 inScale,
             Model inModel, Rectangle bounds, List<Bullet> inBulletList, float indmg)
         {  //Used by all Leader classes to create a SingleBall
-            SingleBall ball = new SingleBall(inPosition, inDirection, inUp, inScale, inModel, bounds, inBulletList,indmg);
+            new SingleBall(inPosition, inDirection, inUp, inScale, inModel, bounds, inBulletList,indmg);
         }
         //OVERRIDES GO BELOW
         public override void Update(GameTime gameTime)
