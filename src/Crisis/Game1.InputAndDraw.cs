@@ -367,33 +367,33 @@ namespace Crisis
                 spriteBatch.Draw(P1ShopItem5BgTex, P1ShopItem5Rect, Color.White);
                 spriteBatch.Draw(P1ShopItem6BgTex, P1ShopItem6Rect, Color.White);
 
-                Rectangle P1item4chargrect = new Rectangle(P1ShopItem4Rect.X, P1ShopItem4Rect.Y,
+                Rectangle P1item4chargerect = new Rectangle(P1ShopItem4Rect.X, P1ShopItem4Rect.Y,
                    (int)(P1ShopItem4Rect.Width * MathHelper.Clamp(Player1Money / ShopItemPrice[ShopItemList.FrontTower], 0f, 1f)),
                     P1ShopItem4Rect.Height);
                 // The offset uses ShopItemChargeBaseTex.Width, not the slot width, so the fill is
                 // right-aligned to the texture edge. If the slot rect is wider or narrower than
                 // that texture, the bar will not line up with the slot's right edge.
-                P1item4chargrect.X += (ShopItemChargeBaseTex.Width - P1item4chargrect.Width);
+                P1item4chargerect.X += (ShopItemChargeBaseTex.Width - P1item4chargerect.Width);
 
-                Rectangle P1item5chargrect = new Rectangle(P1ShopItem5Rect.X, P1ShopItem5Rect.Y,
+                Rectangle P1item5chargerect = new Rectangle(P1ShopItem5Rect.X, P1ShopItem5Rect.Y,
                   (int)(P1ShopItem5Rect.Width * MathHelper.Clamp(Player1Money / ShopItemPrice[ShopItemList.RearPod], 0f, 1f)),
                    P1ShopItem5Rect.Height);
-                P1item5chargrect.X += (ShopItemChargeBaseTex.Width - P1item5chargrect.Width);
+                P1item5chargerect.X += (ShopItemChargeBaseTex.Width - P1item5chargerect.Width);
 
-                Rectangle P1item6chargrect = new Rectangle(P1ShopItem6Rect.X, P1ShopItem6Rect.Y,
+                Rectangle P1item6chargerect = new Rectangle(P1ShopItem6Rect.X, P1ShopItem6Rect.Y,
                  (int)(P1ShopItem6Rect.Width * MathHelper.Clamp(Player1Money / ShopItemPrice[ShopItemList.BackTower], 0f, 1f)),
                   P1ShopItem6Rect.Height);
-                P1item6chargrect.X += (ShopItemChargeBaseTex.Width - P1item6chargrect.Width);
+                P1item6chargerect.X += (ShopItemChargeBaseTex.Width - P1item6chargerect.Width);
 
 
 
 
                 //draw the charge gradually
-                spriteBatch.Draw(P1ShopItem4ChargeTex, P1item4chargrect, Color.White);
+                spriteBatch.Draw(P1ShopItem4ChargeTex, P1item4chargerect, Color.White);
 
-                spriteBatch.Draw(P1ShopItem5ChargeTex, P1item5chargrect, Color.White);
+                spriteBatch.Draw(P1ShopItem5ChargeTex, P1item5chargerect, Color.White);
 
-                spriteBatch.Draw(P1ShopItem6ChargeTex, P1item6chargrect, Color.White);
+                spriteBatch.Draw(P1ShopItem6ChargeTex, P1item6chargerect, Color.White);
 
                 spriteBatch.Draw(P1ShopItem4TextTex, P1ShopItem4Rect, Color.White);
                 spriteBatch.Draw(P1ShopItem5TextTex, P1ShopItem5Rect, Color.White);
@@ -508,7 +508,7 @@ P1BigOffenceRect.Height);
                             break;
                     }
 
-                    spriteBatch.Draw(P2BigShopItemTextTex, P2BigDefenceRect, Color.White);
+                    spriteBatch.Draw(P2BigShopItemTex, P2BigDefenceRect, Color.White);
                 }
 
 
@@ -522,30 +522,30 @@ P1BigOffenceRect.Height);
                 spriteBatch.Draw(P2ShopItem5BgTex, P2ShopItem5Rect, Color.White);
                 spriteBatch.Draw(P2ShopItem6BgTex, P2ShopItem6Rect, Color.White);
 
-                Rectangle P2item4chargrect = new Rectangle(P2ShopItem4Rect.X, P2ShopItem4Rect.Y,
+                Rectangle P2item4chargerect = new Rectangle(P2ShopItem4Rect.X, P2ShopItem4Rect.Y,
                    (int)(P2ShopItem4Rect.Width * MathHelper.Clamp(Player2Money / ShopItemPrice[ShopItemList.FrontTower], 0f, 1f)),
                     P2ShopItem4Rect.Height);
-                P2item4chargrect.X += (ShopItemChargeBaseTex.Width - P2item4chargrect.Width);
+                P2item4chargerect.X += (ShopItemChargeBaseTex.Width - P2item4chargerect.Width);
 
-                Rectangle P2item5chargrect = new Rectangle(P2ShopItem5Rect.X, P2ShopItem5Rect.Y,
+                Rectangle P2item5chargerect = new Rectangle(P2ShopItem5Rect.X, P2ShopItem5Rect.Y,
                   (int)(P2ShopItem5Rect.Width * MathHelper.Clamp(Player2Money / ShopItemPrice[ShopItemList.RearPod], 0f, 1f)),
                    P2ShopItem5Rect.Height);
-                P2item5chargrect.X += (ShopItemChargeBaseTex.Width - P2item5chargrect.Width);
+                P2item5chargerect.X += (ShopItemChargeBaseTex.Width - P2item5chargerect.Width);
 
-                Rectangle P2item6chargrect = new Rectangle(P2ShopItem6Rect.X, P2ShopItem6Rect.Y,
+                Rectangle P2item6chargerect = new Rectangle(P2ShopItem6Rect.X, P2ShopItem6Rect.Y,
                  (int)(P2ShopItem6Rect.Width * MathHelper.Clamp(Player2Money / ShopItemPrice[ShopItemList.BackTower], 0f, 1f)),
                   P2ShopItem6Rect.Height);
-                P2item6chargrect.X += (ShopItemChargeBaseTex.Width - P2item6chargrect.Width);
+                P2item6chargerect.X += (ShopItemChargeBaseTex.Width - P2item6chargerect.Width);
 
 
 
 
                 //draw the charge gradually
-                spriteBatch.Draw(P2ShopItem4ChargeTex, P2item4chargrect, Color.White);
+                spriteBatch.Draw(P2ShopItem4ChargeTex, P2item4chargerect, Color.White);
 
-                spriteBatch.Draw(P2ShopItem5ChargeTex, P2item5chargrect, Color.White);
+                spriteBatch.Draw(P2ShopItem5ChargeTex, P2item5chargerect, Color.White);
 
-                spriteBatch.Draw(P2ShopItem6ChargeTex, P2item6chargrect, Color.White);
+                spriteBatch.Draw(P2ShopItem6ChargeTex, P2item6chargerect, Color.White);
 
                 spriteBatch.Draw(P2ShopItem4TextTex, P2ShopItem4Rect, Color.White);
                 spriteBatch.Draw(P2ShopItem5TextTex, P2ShopItem5Rect, Color.White);
@@ -585,7 +585,7 @@ P2BigOffenceRect.Height);
                             break;
                     }
 
-                    spriteBatch.Draw(P2BigShopItemTextTex, P2BigOffenceRect, Color.White);
+                    spriteBatch.Draw(P2BigShopItemTex, P2BigOffenceRect, Color.White);
 
                 }
 

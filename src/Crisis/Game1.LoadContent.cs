@@ -284,7 +284,7 @@ namespace Crisis
             P2BigShopItem4TextTex = content.Load<Texture2D>("Game/UI/bigp2lead");
             P2BigShopItem5TextTex = content.Load<Texture2D>("Game/UI/bigp2pod");
             P2BigShopItem6TextTex = content.Load<Texture2D>("Game/UI/bigp2rear");
-            P2BigShopItemTextTex = P2BigShopItem1TextTex;
+            P2BigShopItemTex = P2BigShopItem1TextTex;
 
             // All large panel rectangles take their size from the item 1 text texture, so the
             // other large item textures need the same size to fill the same area.

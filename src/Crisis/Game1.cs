@@ -236,7 +236,7 @@ namespace Crisis {
 		Texture2D P1BigShopItem5TextTex;
 		Texture2D P1BigShopItem6TextTex;
 
-		Texture2D P2BigShopItemTextTex;
+		Texture2D P2BigShopItemTex;
 		Texture2D P2BigShopItem1TextTex;
 		Texture2D P2BigShopItem2TextTex;
 		Texture2D P2BigShopItem3TextTex;

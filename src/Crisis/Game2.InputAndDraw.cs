@@ -427,7 +427,7 @@ namespace Crisis
                             break;
                     }
 
-                    spriteBatch.Draw(this.P2BigShopItemTextTex, P2BigDefenceRect, Color.White);
+                    spriteBatch.Draw(this.P2BigShopItemTex, P2BigDefenceRect, Color.White);
                 }
             }
 
@@ -486,7 +486,7 @@ namespace Crisis
                             break;
 
                     }
-                    spriteBatch.Draw(this.P2BigShopItemTextTex, P2BigOffenceRect, Color.White);
+                    spriteBatch.Draw(this.P2BigShopItemTex, P2BigOffenceRect, Color.White);
                 }
 
 

@@ -291,7 +291,7 @@ namespace Crisis
             P2BigShopItem5TextTex = content.Load<Texture2D>("Game/UI/bigp2pod");
             P2BigShopItem6TextTex = content.Load<Texture2D>("Game/UI/bigp2rear");
 
-            P2BigShopItemTextTex = P2BigShopItem1TextTex;
+            P2BigShopItemTex = P2BigShopItem1TextTex;
 
             // All four big rectangles take their size from the item 1 texture, so the other big
             // item textures are expected to match it.

@@ -700,27 +700,27 @@ namespace Crisis
 			{
 				case ShopItemList.FrontDrone:
 					P2ShopSelectRect = new Rectangle(P2ShopItem1Rect.X - 2, P2ShopItem1Rect.Y - 1, ShopItemHighLightTex.Width, ShopItemHighLightTex.Height);
-					P2BigShopItemTextTex = P2BigShopItem1TextTex;
+					P2BigShopItemTex = P2BigShopItem1TextTex;
 					break;
 				case ShopItemList.CircleDrone:
 					P2ShopSelectRect = new Rectangle(P2ShopItem2Rect.X - 2, P2ShopItem2Rect.Y - 1, ShopItemHighLightTex.Width, ShopItemHighLightTex.Height);
-					P2BigShopItemTextTex = P2BigShopItem2TextTex;
+					P2BigShopItemTex = P2BigShopItem2TextTex;
 					break;
 				case ShopItemList.TriangleDrone:
 					P2ShopSelectRect = new Rectangle(P2ShopItem3Rect.X - 2, P2ShopItem3Rect.Y - 1, ShopItemHighLightTex.Width, ShopItemHighLightTex.Height);
-					P2BigShopItemTextTex = P2BigShopItem3TextTex;
+					P2BigShopItemTex = P2BigShopItem3TextTex;
 					break;
 				case ShopItemList.FrontTower:
 					P2ShopSelectRect = new Rectangle(P2ShopItem4Rect.X - 2, P2ShopItem4Rect.Y - 1, ShopItemHighLightTex.Width, ShopItemHighLightTex.Height);
-					P2BigShopItemTextTex = P2BigShopItem4TextTex;
+					P2BigShopItemTex = P2BigShopItem4TextTex;
 					break;
 				case ShopItemList.RearPod:
 					P2ShopSelectRect = new Rectangle(P2ShopItem5Rect.X - 2, P2ShopItem5Rect.Y - 1, ShopItemHighLightTex.Width, ShopItemHighLightTex.Height);
-					P2BigShopItemTextTex = P2BigShopItem5TextTex;
+					P2BigShopItemTex = P2BigShopItem5TextTex;
 					break;
 				case ShopItemList.BackTower:
 					P2ShopSelectRect = new Rectangle(P2ShopItem6Rect.X - 2, P2ShopItem6Rect.Y - 1, ShopItemHighLightTex.Width, ShopItemHighLightTex.Height);
-					P2BigShopItemTextTex = P2BigShopItem6TextTex;
+					P2BigShopItemTex = P2BigShopItem6TextTex;
 					break;
 			}
 

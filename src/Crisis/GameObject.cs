@@ -377,18 +377,18 @@ namespace Crisis
             {
                 // Angles are recovered from the rotation quaternion. Asin limits X to [-π/2, π/2],
                 // and Atan2 limits Y and Z to [-π, π].
-                Quaternion PitchYawRoll;
+                Quaternion rotation;
                 Vector3 decomposedscale;
                 Vector3 trans;
-                rotationmatrix.Decompose(out decomposedscale, out PitchYawRoll, out trans);
-                double sqw = PitchYawRoll.W * PitchYawRoll.W;
-                double sqy = PitchYawRoll.Y * PitchYawRoll.Y;
-                double sqz = PitchYawRoll.Z * PitchYawRoll.Z;
+                rotationmatrix.Decompose(out decomposedscale, out rotation, out trans);
+                double sqw = rotation.W * rotation.W;
+                double sqy = rotation.Y * rotation.Y;
+                double sqz = rotation.Z * rotation.Z;
 
                 Vector3 ReturnValue;
-                ReturnValue.Y  = (float)Math.Atan2(2f * PitchYawRoll.X * PitchYawRoll.W + 2f * PitchYawRoll.Y * PitchYawRoll.Z, 1 - 2d * (sqz + sqw));
-                ReturnValue.X = (float)Math.Asin(2f*(PitchYawRoll.X * PitchYawRoll.Z - PitchYawRoll.W * PitchYawRoll.Y));
-                ReturnValue.Z = (float)Math.Atan2(2f * PitchYawRoll.X * PitchYawRoll.Y + 2f * PitchYawRoll.Z * PitchYawRoll.W, 1 - 2d * (sqy + sqz));
+                ReturnValue.Y  = (float)Math.Atan2(2f * rotation.X * rotation.W + 2f * rotation.Y * rotation.Z, 1 - 2d * (sqz + sqw));
+                ReturnValue.X = (float)Math.Asin(2f*(rotation.X * rotation.Z - rotation.W * rotation.Y));
+                ReturnValue.Z = (float)Math.Atan2(2f * rotation.X * rotation.Y + 2f * rotation.Z * rotation.W, 1 - 2d * (sqy + sqz));
                 return ReturnValue;
             }
         }
